@@ -23,6 +23,8 @@ namespace PrireTor
             this._bnProject = new System.Windows.Forms.ToolStripButton();
             this._bnUp = new System.Windows.Forms.ToolStripButton();
             this._bnPapersList = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
+            this._bnErrors = new System.Windows.Forms.ToolStripButton();
             this._bnBack = new System.Windows.Forms.ToolStripButton();
             this._bnReadme = new System.Windows.Forms.ToolStripButton();
             this._bnClose = new System.Windows.Forms.ToolStripButton();
@@ -44,6 +46,8 @@ namespace PrireTor
             this._bnProject,
             this._bnUp,
             this._bnPapersList,
+            this.toolStripButton3,
+            this._bnErrors,
             this._bnBack,
             this._bnReadme,
             this._bnClose});
@@ -104,6 +108,32 @@ namespace PrireTor
             this._bnPapersList.Text = "历年试题";
             this._bnPapersList.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this._bnPapersList.Click += new System.EventHandler(this._bnPapersList_Click);
+            // 
+            // toolStripButton3
+            // 
+            this.toolStripButton3.ForeColor = System.Drawing.Color.White;
+            this.toolStripButton3.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton3.Image")));
+            this.toolStripButton3.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton3.Name = "toolStripButton3";
+            this.toolStripButton3.Padding = new System.Windows.Forms.Padding(12, 6, 12, 6);
+            this.toolStripButton3.Size = new System.Drawing.Size(100, 108);
+            this.toolStripButton3.Text = "试卷统计分析";
+            this.toolStripButton3.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
+            // 
+            // _bnErrors
+            // 
+            this._bnErrors.ForeColor = System.Drawing.Color.White;
+            this._bnErrors.Image = ((System.Drawing.Image)(resources.GetObject("_bnErrors.Image")));
+            this._bnErrors.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this._bnErrors.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this._bnErrors.Name = "_bnErrors";
+            this._bnErrors.Padding = new System.Windows.Forms.Padding(12, 6, 12, 6);
+            this._bnErrors.Size = new System.Drawing.Size(100, 108);
+            this._bnErrors.Text = "错题集";
+            this._bnErrors.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this._bnErrors.Click += new System.EventHandler(this._bnErrors_Click);
             // 
             // _bnBack
             // 
@@ -187,6 +217,8 @@ namespace PrireTor
         private System.Windows.Forms.ToolStripButton _bnClose;
         private System.Windows.Forms.ToolStripButton _bnHomeView;
         private System.Windows.Forms.ToolStripButton _bnPapersList;
+        private System.Windows.Forms.ToolStripButton toolStripButton3;
+        private System.Windows.Forms.ToolStripButton _bnErrors;
         private System.Windows.Forms.ToolStripButton _bnProject;
         private System.Windows.Forms.ToolStripButton _bnUp;
         private System.Windows.Forms.ToolStripButton _bnBack;

@@ -23,7 +23,11 @@ namespace PrireTor.Commons
         /// <summary>
         /// 解答题
         /// </summary>
-        Jdt = 4
+        Jdt = 4,
+        /// <summary>
+        /// 多选题
+        /// </summary>
+        Dxt = 5
     }
 
 

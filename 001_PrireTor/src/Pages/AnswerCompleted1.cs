@@ -78,7 +78,7 @@ namespace PrireTor.Pages
             }
             else
             {
-                var page = new PaperList();
+                var page = new SelectPaper();
                 MainForm.ShowPage(page);
             }
         }

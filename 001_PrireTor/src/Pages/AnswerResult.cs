@@ -15,11 +15,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using Cloud.DocumentBrowser;
-using PrireTor.ServiceReferences.PriretorServices;
 using PrireTor.Commons;
 using PrireTor.Views;
 using PrireTor.Controls;
-using PrireTor.Views.Exercise;
 
 namespace PrireTor.Pages
 {

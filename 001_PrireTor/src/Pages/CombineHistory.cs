@@ -3,7 +3,7 @@
  * image cells to viewing, answering or recombining that paper. OnLoad fills the rows and stores
  * each CombineQuestionPaper in its row's Tag, which every handler reads back. A paper combined
  * more than once first pops contextMenuStrip1 with one entry per combination. The shared _view
- * flag tells the menu handler whether that choice opens a maximized ShowPaper window or an
+ * flag tells the menu handler whether that choice opens a ShowPaper page or an
  * AnswerQuestion page. Recombining goes through contextMenuStrip2 to CombineView.Combine, and
  * deleting checked rows goes through CombineView.Clear.
  */
@@ -110,9 +110,8 @@ namespace PrireTor.Pages
                 if (cqp.CombineTimes == 1)
                 {
                     var s = new ShowPaper();
-                    s.WindowState = FormWindowState.Maximized;
+                    MainForm.ShowPage(s);
                     s.Paper = cqp;
-                    s.Show();
                 }
                 else
                 {
@@ -122,7 +121,7 @@ namespace PrireTor.Pages
                     for (int i = 0; i < cqp.CombineTimes; i++)
                     {
                         var item = new ToolStripMenuItem("第" + (i + 1) + "次组卷试题");
-                        item.Tag = i;
+                        item.Tag = (i + 1);
                         contextMenuStrip1.Items.Add(item);
                     }
                     // MousePosition is in screen coordinates; converting it to ListView client
@@ -173,9 +172,8 @@ namespace PrireTor.Pages
             if (_view)
             {
                 var s = new ShowPaper();
-                s.WindowState = FormWindowState.Maximized;
+                MainForm.ShowPage(s);
                 s.Paper = cqp;
-                s.Show();
             }
             else
             {
@@ -252,9 +250,8 @@ namespace PrireTor.Pages
             if (cqp.CombineTimes == 1)
             {
                 var s = new ShowPaper();
-                s.WindowState = FormWindowState.Maximized;
+                MainForm.ShowPage(s);
                 s.Paper = cqp;
-                s.Show();
             }
             else
             {
@@ -262,7 +259,7 @@ namespace PrireTor.Pages
                 for (int i = 0; i < cqp.CombineTimes; i++)
                 {
                     var item = new ToolStripMenuItem("第" + (i + 1) + "次组卷试题");
-                    item.Tag = i;
+                    item.Tag = (i + 1);
                     contextMenuStrip1.Items.Add(item);
                 }
                 contextMenuStrip1.Show(_bnViewPaper, new Point(0, _bnViewPaper.Height));

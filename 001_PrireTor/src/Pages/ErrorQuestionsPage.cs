@@ -222,7 +222,7 @@ namespace PrireTor.Pages {
 		private void BuildQuestionTypes() {
 			TreeNode node;
 
-			QuestionType[] types = QuestionType.Types;
+			List<QuestionType> types = QuestionType.Types;
 			foreach (QuestionType type in types) {
 				node = new TreeNode(type.DisplayName, 1, 1);
 				node.Tag = type.TypeId;

@@ -394,7 +394,7 @@ namespace PrireTor.Views
                 paper.Zts.AddRange(AccessHelper.ExecuteSimpleList<int>("select ztid from CombineZts where PaperId =" + paper.PaperId));
 
             if (paper.SourcesCount > 0)
-                paper.Sources.AddRange(AccessHelper.ExecuteSimpleList<int>("select paperId from CombinePapers where PaperId = " + paper.PaperId));
+                paper.Sources.AddRange(AccessHelper.ExecuteSimpleList<int>("select SourcePaperId from CombineSources where PaperId = ?", paper.PaperId));
         }
 
         /// <summary>
