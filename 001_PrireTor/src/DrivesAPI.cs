@@ -15,7 +15,7 @@ namespace PrireTor
         /// 播放视频音乐
         /// </summary>
         [DllImport("winmm.dll", EntryPoint = "mciSendStringA")]
-        public static extern int mciSendString(string lpstrCommand, string lpstrReturnString, int uReturnLength, int hwndCallback);
+        public static extern int mciSendString(string lpstrCommand, StringBuilder lpstrReturnString, int uReturnLength, int hwndCallback);
 
         /// <summary>
         /// 读取驱动卷标

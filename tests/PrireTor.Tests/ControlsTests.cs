@@ -1,0 +1,137 @@
+/*
+ * Tests of the controls the pages rest on (run under Xvfb): the clicked cell of a ListViewEx, the
+ * bool cell of an EXListView, ControlList's columns, and AudioPlayer on the winmm stand-in. A click
+ * is delivered as the list receives it, through its protected OnMouseUp.
+ */
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PrireTor.Controls;
+using PrireTor.Windows.Forms;
+using PrireTor.Windows.Media;
+using Xunit;
+
+namespace PrireTor.Tests
+{
+    public class ControlsTests
+    {
+        static Form Show(Control c)
+        {
+            var form = new Form { Size = new Size(500, 300) };
+            c.Dock = DockStyle.Fill;
+            form.Controls.Add(c);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static void Click(ListView list, ListViewItem.ListViewSubItem cell)
+        {
+            Rectangle r = cell.Bounds;
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { e });
+        }
+
+        static void Pump(int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void ListViewExReportsTheClickedSubItem()
+        {
+            var list = new ListViewEx { View = View.Details, FullRowSelect = true, OwnerDraw = true };
+            foreach (var name in new[] { "A", "B", "C" })
+                list.Columns.Add(name, 100);
+            for (int i = 0; i < 2; i++)
+                list.Items.Add(new ListViewItem(new[] { "a" + i, "b" + i, "c" + i }));
+            SubItemEventArgs clicked = null;
+            list.SubItemClicked += (s, e) => clicked = e;
+            using (Show(list))
+            {
+                Click(list, list.Items[1].SubItems[2]);
+                Assert.Same(list.Items[1], clicked.Item);
+                Assert.Equal(2, clicked.SubItem);
+            }
+        }
+
+        [Fact]
+        public void EXListViewTogglesABoolCellOnAClickOnly()
+        {
+            var list = new EXListView { View = View.Details, FullRowSelect = true, OwnerDraw = true };
+            list.Columns.Add("题号", 60);
+            list.Columns.Add(new EXBoolColumnHeader("结果", 60) { Editable = true });
+            var item = new EXListViewItem("1");
+            var cell = new EXBoolListViewSubItem(false);
+            item.SubItems.Add(cell);
+            list.Items.Add(item);
+            var raised = new List<EXListView.BoolSubmItemCheckChangedEventArgs>();
+            list.BoolItemCheckChanged += (s, e) => raised.Add(e);
+            using (Show(list))
+            {
+                cell.BoolValue = true;
+                Assert.Empty(raised);
+                Click(list, cell);
+                Assert.False(cell.BoolValue);
+                Assert.Same(item, Assert.Single(raised).Item);
+                Assert.False(raised[0].Checked);
+            }
+        }
+
+        [Fact]
+        public void ControlListColumnsAreItsListsColumns()
+        {
+            var list = new ControlList();
+            list.Columns.Add("知识点", 280, HorizontalAlignment.Center);
+            Assert.Equal("知识点", list.ListView.Columns[0].Text);
+        }
+
+        [Fact]
+        public void AudioPlayerReportsDurationAndPositionPausesAndStops()
+        {
+            // 1.5 s of silence, 8 kHz mono 8-bit: 8000 bytes a second
+            string path = Path.Combine(Path.GetTempPath(), "prire_" + Guid.NewGuid().ToString("N") + ".wav");
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + 12000); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+                w.Write("data".ToCharArray()); w.Write(12000); w.Write(new byte[12000]);
+            }
+            var player = new AudioPlayer();
+            var positions = new List<int>();
+            player.PositionChanged += (s, e) => positions.Add(e.NewPosition);
+            try
+            {
+                player.Open(path);
+                Assert.Equal(1500, player.Duration());
+                Assert.Equal("00:00:01", player.TimeCalculation(player.Duration()));
+
+                player.Play();
+                Pump(800);
+                Assert.NotEmpty(positions);
+                int played = positions[positions.Count - 1];
+                Assert.InRange(played, 200, 1499);
+
+                player.Pause = true;
+                positions.Clear();
+                Pump(400);
+                Assert.Empty(positions);
+
+                player.Stop();
+                player.Play();
+                Pump(300);
+                Assert.InRange(positions[0], 0, played - 1);
+            }
+            finally
+            {
+                player.Close();
+                File.Delete(path);
+            }
+        }
+    }
+}
