@@ -70,15 +70,7 @@ namespace Cloud.DocumentBrowser
 
             // Starts hidden; within this class only NewDocument makes it visible again.
             this.Visible = false;
-
-        }
-
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            // Subscribing here means a document opened before the control loads does not reach the
-            // handler.
+            // Subscribed here, not on load, so the first document, opened while hidden, reaches it.
             this.axOfficeControl1.OnDocumentOpened += axOfficeControl1_OnDocumentOpened;
         }
 
