@@ -29,19 +29,6 @@ namespace PrireTor.Tests
             return form;
         }
 
-        static void Click(ListView list, ListViewItem.ListViewSubItem cell)
-        {
-            Rectangle r = cell.Bounds;
-            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { e });
-        }
-
-        static void Pump(int ms)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
-                Application.DoEvents();
-        }
-
         [Fact]
         public void ListViewExReportsTheClickedSubItem()
         {
@@ -54,7 +41,7 @@ namespace PrireTor.Tests
             list.SubItemClicked += (s, e) => clicked = e;
             using (Show(list))
             {
-                Click(list, list.Items[1].SubItems[2]);
+                Ui.Click(list, list.Items[1].SubItems[2]);
                 Assert.Same(list.Items[1], clicked.Item);
                 Assert.Equal(2, clicked.SubItem);
             }
@@ -76,7 +63,7 @@ namespace PrireTor.Tests
             {
                 cell.BoolValue = true;
                 Assert.Empty(raised);
-                Click(list, cell);
+                Ui.Click(list, cell);
                 Assert.False(cell.BoolValue);
                 Assert.Same(item, Assert.Single(raised).Item);
                 Assert.False(raised[0].Checked);
@@ -94,14 +81,8 @@ namespace PrireTor.Tests
         [Fact]
         public void AudioPlayerReportsDurationAndPositionPausesAndStops()
         {
-            // 1.5 s of silence, 8 kHz mono 8-bit: 8000 bytes a second
             string path = Path.Combine(Path.GetTempPath(), "prire_" + Guid.NewGuid().ToString("N") + ".wav");
-            using (var w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + 12000); w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
-                w.Write("data".ToCharArray()); w.Write(12000); w.Write(new byte[12000]);
-            }
+            TestSubject.WriteWav(path);
             var player = new AudioPlayer();
             var positions = new List<int>();
             player.PositionChanged += (s, e) => positions.Add(e.NewPosition);
@@ -112,19 +93,19 @@ namespace PrireTor.Tests
                 Assert.Equal("00:00:01", player.TimeCalculation(player.Duration()));
 
                 player.Play();
-                Pump(800);
+                Ui.Pump(800);
                 Assert.NotEmpty(positions);
                 int played = positions[positions.Count - 1];
                 Assert.InRange(played, 200, 1499);
 
                 player.Pause = true;
                 positions.Clear();
-                Pump(400);
+                Ui.Pump(400);
                 Assert.Empty(positions);
 
                 player.Stop();
                 player.Play();
-                Pump(300);
+                Ui.Pump(300);
                 Assert.InRange(positions[0], 0, played - 1);
             }
             finally

@@ -46,6 +46,19 @@ insert into QuestionZts values (1, 1, 1), (2, 2, 2), (4, 1, 3), (7, 1, 7);";
         }
 
         /// <summary>
+        /// 1.5 秒的静音录音，8 kHz 单声道 8 位
+        /// </summary>
+        public static void WriteWav(string path)
+        {
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + 12000); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+                w.Write("data".ToCharArray()); w.Write(12000); w.Write(new byte[12000]);
+            }
+        }
+
+        /// <summary>
         /// 建立科目并把程序指向它
         /// </summary>
         public static void Make()
@@ -62,6 +75,8 @@ insert into QuestionZts values (1, 1, 1), (2, 2, 2), (4, 1, 3), (7, 1, 7);";
             {
                 File.WriteAllText(Path.Combine(Folder, name + ".doc"), "〔" + name + "〕");
             }
+            WriteWav(Path.Combine(Folder, "v9.wav"));
+            File.WriteAllText(Path.Combine(Folder, "说明.doc"), "系统说明");
             File.WriteAllText(Path.Combine(Folder, "db.mdb"), "");
             string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql"));
             AccessHelper.ExecuteNonQuery(schema + Data);

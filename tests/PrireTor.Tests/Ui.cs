@@ -4,9 +4,12 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace PrireTor.Tests
 {
@@ -54,12 +57,43 @@ namespace PrireTor.Tests
             }
         }
 
-        public static void Pump()
+        public static void Pump(int ms = 50)
         {
-            for (int i = 0; i < 5; i++)
-            {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
                 Application.DoEvents();
-            }
+        }
+
+        /// <summary>
+        /// 处理消息，直到条件成立（最多十秒）
+        /// </summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// 单击列表的一个单元格，像列表收到的那样
+        /// </summary>
+        public static void Click(ListView list, ListViewItem.ListViewSubItem cell)
+        {
+            Rectangle r = cell.Bounds;
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { e });
+            Pump();
+        }
+
+        /// <summary>
+        /// 从首页进入测试科目
+        /// </summary>
+        public static MainForm Start()
+        {
+            TestSubject.Make();
+            HomeForm home = new HomeForm();
+            home.Show();
+            Click(Find<PrireTor.Controls.BgButton>(home).Single());
+            return Application.OpenForms.OfType<MainForm>().Last(f => f.Visible);
         }
 
         /// <summary>

@@ -126,30 +126,33 @@ namespace PrireTor.Pages
             {
                 voice = q.GetAttr(TypeOfAttr.TingLi) ?? (q.ParentQuestion == null ? null : q.ParentQuestion.GetAttr(TypeOfAttr.TingLi));
             }
-            voiceControl1.Visible = voice != null && voice.Param1 != null && voice.Param1.Length > 0;
-            voiceControl1.Path = voiceControl1.Visible ? Context.GetPath(voice.Param1) : null;
+            bool listening = voice != null && voice.Param1 != null && voice.Param1.Length > 0;
+            voiceControl1.Visible = listening;
+            voiceControl1.Path = listening ? Context.GetPath(voice.Param1) : null;
 
             ShowChoices(info, type);
         }
 
         /// <summary>
-        /// 选择题按字母、判断题按对错作答，其它题不在这里作答
+        /// 选择题按字母、判断题按对错作答，其它题不在这里作答（没有选项）
         /// </summary>
-        private void ShowChoices(QuestionAnswerInfo info, QuestionType type)
+        private static string GetChoices(QuestionAnswerInfo info)
         {
             QuestionAttr answer = info.Question.GetAnwser();
             string param2 = answer == null || answer.Param2 == null ? "" : answer.Param2;
+            QuestionType type = Context.GetQuestionType(info.Question);
             int typeInfo = type == null ? 0 : type.QuestionTypeInfo;
-            string choices = "";
             if (param2 == "3" || (param2 == "" && typeInfo == (int)TypeOfQuestion.Pdt))
-            {
-                choices = "对错";
-            }
-            else if (param2 == "1" || (param2 == "" && (typeInfo == (int)TypeOfQuestion.Xzt || typeInfo == (int)TypeOfQuestion.Dxt)))
-            {
-                choices = "ABCD";
-            }
-            _single = choices == "对错" || typeInfo == (int)TypeOfQuestion.Xzt;
+                return "对错";
+            if (param2 == "1" || (param2 == "" && (typeInfo == (int)TypeOfQuestion.Xzt || typeInfo == (int)TypeOfQuestion.Dxt)))
+                return "ABCD";
+            return "";
+        }
+
+        private void ShowChoices(QuestionAnswerInfo info, QuestionType type)
+        {
+            string choices = GetChoices(info);
+            _single = choices == "对错" || (type != null && type.QuestionTypeInfo == (int)TypeOfQuestion.Xzt);
 
             foreach (CheckBox box in _pnAnswer.Controls.OfType<CheckBox>().ToList())
             {
@@ -221,7 +224,7 @@ namespace PrireTor.Pages
         {
             if (_view == null || !_view.HasQuestions)
                 return;
-            int count = _view.Answers.Count(a => a.Answer == null);
+            int count = _view.Answers.Count(a => a.Answer == null && GetChoices(a).Length > 0);
             if (count > 0 && MessageBox.Show("还有" + count + "题没有作答，确定要交卷吗?", "提问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             _submitted = true;
@@ -239,7 +242,7 @@ namespace PrireTor.Pages
 
         public bool CanDispose
         {
-            get { return _submitted || _view == null; }
+            get { return _submitted || _view == null || !_view.HasQuestions; }
         }
 
         public void Close()
