@@ -57,9 +57,9 @@ namespace PrireTor.Tests
         public void PaperListGivesPapersAndYears()
         {
             PaperView<Paper> view = new PaperView<Paper>();
-            Assert.Equal(new[] { 11, 12 }, view.GetPapers().Select(p => p.PaperId));
-            Assert.Equal(new[] { 2020, 2021 }, view.Years);
-            Assert.Equal(new[] { 12 }, new PaperView<Paper>().GetPapers("2021").Select(p => p.PaperId));
+            Assert.Equal(new[] { 11, 12, 13 }, view.GetPapers().Select(p => p.PaperId));
+            Assert.Equal(new[] { 2020, 2021, 2022 }, view.Years);
+            Assert.Equal(new[] { 12 }, new PaperView<Paper>().GetPapers("2021年").Select(p => p.PaperId));
         }
 
         private static CombineQuestionPaper NewCombine(int source, int knowledge)
@@ -104,6 +104,7 @@ namespace PrireTor.Tests
             CombineQuestionPaper paper = new CombineQuestionPaper();
             paper.Types.Add(new CombineQuestionType { TypeId = 1, QuestionsCount1 = 0, QuestionsCount2 = 1 });
             paper.Types.Add(new CombineQuestionType { TypeId = 2, QuestionsCount1 = 1, QuestionsCount2 = 0 });
+            paper.Sources.Add(12);
             new CombineView().Combine(paper);
             Context.ShowNdxs = false;
 

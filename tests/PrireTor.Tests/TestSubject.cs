@@ -22,21 +22,22 @@ namespace PrireTor.Tests
         public const string Data = @"
 insert into QuestionTypes(TypeId, DisplayName, Description, QuestionTypeInfo, DefaultCount1, DefaultCount2, DefaultCount3, Ordinal) values
  (1, '选择题', '每小题只有一个正确答案', 1, '2', '1', '0', 1), (2, '判断题', '', 3, '1', '0', '0', 2),
- (3, '解答题', '', 4, '1', '0', '0', 3), (4, '听力题', '', 1, '1', '0', '0', 4);
+ (3, '解答题', '', 4, '1', '0', '0', 3), (4, '听力题', '', 1, '1', '0', '0', 4), (5, '多选题', '', 5, '1', '0', '0', 5);
 insert into Knowledges(KnowledgeId, DisplayName, ParentId) values (1, '函数', 0), (2, '导数', 1), (3, '三角', 0);
 insert into Zts(ZtId, DisplayName) values (1, '专题一'), (2, '专题二');
 insert into Ndxs values ('★'), ('★★'), ('★★★');
-insert into Papers values (11, '2020年卷', 2020, '北京', 'L'), (12, '2021年卷', 2021, '上海', 'W');
+insert into Papers values (11, '2020年卷', 2020, '北京', 'L'), (12, '2021年卷', 2021, '上海', 'W'), (13, '2022年卷', 2022, '上海', '');
 insert into Questions(QuestionId, TypeId, PaperId, Description, Ordinal, File, DocumentQuestionId, GroupId, Ndxs) values
  (1, 1, 11, '第一题', 1, 'q1.doc', 0, 1, '★'), (2, 2, 11, '第二题', 2, 'q2.doc', 0, 2, '★★'),
  (3, 1, 11, '题组', 3, 'q3.doc', 3, 3, '★'), (4, 1, 11, '小题一', 4, 'q4.doc', 3, 3, '★'),
  (5, 1, 11, '小题二', 5, 'q5.doc', 3, 3, '★'), (6, 3, 11, '解答', 6, 'q6.doc', 0, 6, '★★★'),
  (7, 1, 12, '第七题', 1, 'q7.doc', 0, 7, '★★'), (8, 2, 12, '第八题', 2, 'q8.doc', 0, 8, '★'),
- (9, 4, 12, '听力', 3, 'q9.doc', 0, 9, '★');
+ (9, 4, 12, '听力', 3, 'q9.doc', 0, 9, '★'), (10, 5, 13, '多选', 1, 'q1.doc', 0, 10, '★'), (11, 2, 13, '判断', 2, 'q2.doc', 0, 11, '★');
 insert into QuestionAttrs(QuestionId, PaperId, AttrType, Param1, Param2, File) values
  (1, 11, 1, 'A', '1', null), (1, 11, 3, '★', null, null), (2, 11, 1, '对', '3', null), (3, 11, 7, null, null, 'm3.doc'),
  (4, 11, 1, 'B', '1', null), (5, 11, 1, 'C', '1', null), (6, 11, 1, null, '2', 'a6.doc'), (6, 11, 2, null, null, 'j6.doc'),
- (7, 12, 1, 'D', '1', null), (8, 12, 1, '错', '', null), (9, 12, 1, 'A', '1', null), (9, 12, 10, 'v9.wav', null, 't9.doc');
+ (7, 12, 1, 'D', '1', null), (8, 12, 1, '错', '', null), (9, 12, 1, 'A', '1', null), (9, 12, 10, 'v9.wav', null, 't9.doc'),
+ (10, 13, 1, 'AC', '', null), (11, 13, 1, '1', '', null);
 insert into QuestionKnowledges values (1, 2, 1), (2, 3, 2), (4, 2, 3), (5, 3, 3), (6, 2, 6), (7, 2, 7), (8, 3, 8);
 insert into QuestionZts values (1, 1, 1), (2, 2, 2), (4, 1, 3), (7, 1, 7);";
 
