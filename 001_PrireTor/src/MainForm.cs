@@ -82,12 +82,12 @@ namespace PrireTor
                 //为内存着想， 保留最近五页  可自行设置大小
                 if (_instance.panel1.Controls.Count > 5)
                 {
-                    // Example: with 7 pages, index is 2, so the two oldest pages are removed,
-                    // leaving 5; adding the new page then gives 6.
+                    // Example: with 7 pages, index is 2, so the two oldest pages are disposed,
+                    // which removes them, leaving 5; adding the new page then gives 6.
                     int index = _instance.panel1.Controls.Count - 5;
                     for (int i = 0; i < index; i++)
                     {
-                        _instance.panel1.Controls.RemoveAt(0);
+                        _instance.panel1.Controls[0].Dispose();
                     }
                 }
 
@@ -127,6 +127,7 @@ namespace PrireTor
             if (TryClose())
             {
                 panel1.Controls.RemoveAt(idx);
+                ctrl.Dispose();
                 //取出下一页
                 IConfrimPaper paper = panel1.Controls[idx - 1] as IConfrimPaper;
                 if (paper != null)

@@ -31,7 +31,7 @@ namespace Cloud.DocumentBrowser
             this.axOfficeControl1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axOfficeControl1.OcxState")));
             this.axOfficeControl1.Size = new System.Drawing.Size(707, 418);
             this.axOfficeControl1.TabIndex = 0;
-            this.axOfficeControl1.Visible = false;
+            this.axOfficeControl1.Visible = true;
             // 
             // OfficeDocument
             // 

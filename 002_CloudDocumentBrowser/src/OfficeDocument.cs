@@ -201,13 +201,14 @@ namespace Cloud.DocumentBrowser
         public void NewDocument()
         {
             // From a worker thread the work is marshalled to the UI thread with a blocking Invoke;
-            // both branches hide, create and show, so the control becomes visible only once the
-            // new document exists.
+            // both branches hide, put back the ActiveX that Close took out, create and show, so
+            // the control becomes visible only once the new document exists.
             if (this.InvokeRequired)
             {
                 this.Invoke(new System.Threading.ThreadStart(() =>
                 {
                     this.Visible = false;
+                    this.Controls.Add(axOfficeControl1);
                     axOfficeControl1.CreateNew("Word.Document");
                     this.Visible = true;
                 }));
@@ -215,6 +216,7 @@ namespace Cloud.DocumentBrowser
             else
             {
                 this.Visible = false;
+                this.Controls.Add(axOfficeControl1);
                 axOfficeControl1.CreateNew("Word.Document");
                 this.Visible = true;
             }

@@ -4,8 +4,7 @@
  * OfficeDocument calls: it opens one Document (see Document.cs) at a time, raises OnDocumentOpened
  * at once, shows the document's text and selection in a read-only text box (refreshed when the UI
  * is idle, not on every edit), saves the text as UTF-8 and prints it through the framework's print
- * preview. It makes itself visible when a document opens, because its host hides it in the
- * designer and never shows it again.
+ * preview.
  */
 using System;
 using System.ComponentModel;
@@ -122,7 +121,6 @@ namespace AxOfficeControlLIB
         {
             _document = new Document(this, text);
             ShowText();
-            Visible = true;
             if (OnDocumentOpened != null)
             {
                 OnDocumentOpened(this, new IDOfficeCtlEvents_OnDocumentOpenedEvent());

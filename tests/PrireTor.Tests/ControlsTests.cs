@@ -1,7 +1,8 @@
 /*
  * Tests of the controls the pages rest on (run under Xvfb): the clicked cell of a ListViewEx, the
- * bool cell of an EXListView, ControlList's columns, and AudioPlayer on the winmm stand-in. A click
- * is delivered as the list receives it, through its protected OnMouseUp.
+ * bool cell of an EXListView, ControlList's columns, TreeViewEx's colours, and AudioPlayer and
+ * VoiceControl on the winmm stand-in. A click is delivered as the list receives it, through its
+ * protected OnMouseUp.
  */
 using System;
 using System.Collections.Generic;
@@ -11,6 +12,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PrireTor.Controls;
+using PrireTor.Pages.Controls;
 using PrireTor.Windows.Forms;
 using PrireTor.Windows.Media;
 using Xunit;
@@ -76,6 +78,48 @@ namespace PrireTor.Tests
             var list = new ControlList();
             list.Columns.Add("知识点", 280, HorizontalAlignment.Center);
             Assert.Equal("知识点", list.ListView.Columns[0].Text);
+        }
+
+        [Fact]
+        public void TreeViewExPaintsWithColoursSetAfterConstruction()
+        {
+            var tree = new TreeViewEx();
+            tree.BackColor = Color.FromArgb(10, 20, 30);
+            tree.ForeColor = Color.FromArgb(250, 0, 0);
+            tree.Nodes.Add("知识点知识点");
+            using (Form form = Show(tree))
+            using (Bitmap bitmap = new Bitmap(tree.Width, tree.Height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(tree, new object[] { new PaintEventArgs(g, tree.ClientRectangle) });
+                }
+                Assert.Equal(tree.BackColor.ToArgb(), bitmap.GetPixel(tree.Width - 5, tree.Height - 5).ToArgb());
+                bool foreDrawn = false;
+                for (int x = 0; x < tree.Width; x++)
+                    for (int y = 0; y < tree.ItemHeight; y++)
+                        foreDrawn |= bitmap.GetPixel(x, y).R > 200 && bitmap.GetPixel(x, y).G < 60;
+                Assert.True(foreDrawn);
+            }
+        }
+
+        [Fact]
+        public void TwoVoiceControlsPlayTheirOwnAudio()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "prire_" + Guid.NewGuid().ToString("N") + ".wav");
+            TestSubject.WriteWav(path);
+            var first = new VoiceControl();
+            var second = new VoiceControl { Path = path };
+            using (Form form = Show(second))
+            {
+                Ui.Click(second, "_bnPlay");
+                first.Dispose();
+                Ui.Pump(500);
+                Assert.InRange(Ui.Field<TrackBar>(second, "_tbPosition").Value, 1, 1500);
+                second.Close();
+            }
+            File.Delete(path);
         }
 
         [Fact]

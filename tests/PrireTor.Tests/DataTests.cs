@@ -59,6 +59,8 @@ namespace PrireTor.Tests
             PaperView<Paper> view = new PaperView<Paper>();
             Assert.Equal(new[] { 11, 12, 13 }, view.GetPapers().Select(p => p.PaperId));
             Assert.Equal(new[] { 2020, 2021, 2022 }, view.Years);
+            view.GetPapers("2021年");
+            Assert.Equal(new[] { 2021 }, view.Years);
             Assert.Equal(new[] { 12 }, new PaperView<Paper>().GetPapers("2021年").Select(p => p.PaperId));
         }
 
@@ -98,18 +100,45 @@ namespace PrireTor.Tests
         }
 
         [Fact]
+        public void StoredPaperIsRecombinedWithItsDifficulties()
+        {
+            Context.ShowNdxs = false;
+            CombineQuestionPaper paper = new CombineQuestionPaper();
+            paper.Types.Add(new CombineQuestionType { TypeId = 1, QuestionsCount1 = 10 });
+            paper.Ndxs.Add("★★");
+            new CombineView().Combine(paper);
+            Assert.Equal(new[] { 7 }, paper.Questions.Select(q => q.QuestionId));
+
+            CombineQuestionPaper saved = AccessHelper.ExecuteList<CombineQuestionPaper>("select * from CombinePapers where PaperId = ?", paper.PaperId).Single();
+            new CombineView().Combine(saved);
+            Assert.Equal(new[] { 7 }, saved.Questions.Select(q => q.QuestionId));
+            new CombineView().Clear(new List<int> { paper.PaperId });
+        }
+
+        [Fact]
         public void CombineDrawsEachDifficultyFromItsOwnCount()
         {
             Context.ShowNdxs = true;
             CombineQuestionPaper paper = new CombineQuestionPaper();
             paper.Types.Add(new CombineQuestionType { TypeId = 1, QuestionsCount1 = 0, QuestionsCount2 = 1 });
             paper.Types.Add(new CombineQuestionType { TypeId = 2, QuestionsCount1 = 1, QuestionsCount2 = 0 });
+            // 题型 22 不分难度，按第一个数目取题
+            paper.Types.Add(new CombineQuestionType { TypeId = 22, QuestionsCount1 = 1 });
             paper.Sources.Add(12);
-            new CombineView().Combine(paper);
-            Context.ShowNdxs = false;
+            AccessHelper.ExecuteNonQuery("insert into Questions(QuestionId, TypeId, PaperId, Ordinal, File, DocumentQuestionId, GroupId, Ndxs) values (12, 22, 12, 4, 'q1.doc', 0, 12, '★★')");
+            try
+            {
+                new CombineView().Combine(paper);
+            }
+            finally
+            {
+                AccessHelper.ExecuteNonQuery("delete from Questions where QuestionId = 12");
+                Context.ShowNdxs = false;
+            }
 
             // 选择题只取★★一道（第七题），判断题只取★一道（第八题）
             Assert.Equal(new[] { 7, 8 }, paper.Questions.Select(q => q.QuestionId).OrderBy(n => n));
+            Assert.Equal(new[] { 7, 8, 12 }, AccessHelper.ExecuteSimpleList<int>("select QuestionId from CombineQuestions where PaperId = ? order by QuestionId", paper.PaperId));
         }
 
         [Fact]

@@ -110,7 +110,11 @@ namespace PrireTor.Tests
 
             Ui.Click(show, "bgButton1");
             Assert.Same(select, Ui.CurrentPage(_main));
-            Assert.Contains("1. 〔q1〕", Text(OpenAnswer(0)));
+            AnswerQuestion page = OpenAnswer(0);
+            Assert.Contains("1. 〔q1〕", Text(page));
+            // 换一份试卷，题号按钮随之换过
+            page.Paper = Paper.GetPaper(12);
+            Assert.Equal(new[] { "1", "2", "3" }, Ui.Field<QuestionOrdinals>(page, "questionOrdinals1").Controls.Cast<Control>().Select(b => b.Text));
         }
 
         [Fact]
@@ -237,6 +241,7 @@ namespace PrireTor.Tests
             EXListView types = Ui.Field<EXListView>(create, "_qtView");
             foreach (ListViewItem item in types.Items)
                 item.Checked = item.Text == "选择题";
+            Assert.Equal(2, ((CombineQuestionType)types.Items[0].Tag).QuestionsCount1);
             ((EXControlListViewSubItem)types.Items[0].SubItems[1]).Control.Text = "5";
             Ui.Click(create, "_bnStartCombine");
             Ui.WaitFor(() => Ui.CurrentPage(_main) is AnswerQuestion);
@@ -280,6 +285,43 @@ namespace PrireTor.Tests
         }
 
         [Fact]
+        public void PracticePaperByDifficultyTakesAnEmptyDefaultAsNone()
+        {
+            Context.ShowNdxs = true;
+            QuestionType essay = QuestionType.GetTypeById(3);
+            essay.DefaultCount3 = "";
+            try
+            {
+                Ui.Click(_main, "_bnUp");
+                ListViewItem row = Ui.Field<EXListView>(Page<CreatePaper>(), "_qtView").Items[2];
+                Assert.Equal("解答题", row.Text);
+                Assert.Equal("1", row.SubItems[4].Text);
+            }
+            finally
+            {
+                essay.DefaultCount3 = "0";
+            }
+        }
+
+        [Fact]
+        public void PracticePaperFailureIsShownAndTheProgramGoesOn()
+        {
+            Ui.Click(_main, "_bnUp");
+            CreatePaper create = Page<CreatePaper>();
+            AccessHelper.SetDataPath(System.IO.Path.Combine(TestSubject.Folder, "none.mdb"));
+            try
+            {
+                Assert.NotEmpty(Ui.Message(() => Ui.Click(create, "_bnStartCombine")));
+            }
+            finally
+            {
+                AccessHelper.ResetConnectionString();
+            }
+            Assert.Same(create, Ui.CurrentPage(_main));
+            Assert.False(Ui.Find<OpaqueLayer>(_main).Single().Visible);
+        }
+
+        [Fact]
         public void PaperStatisticsCountKnowledgePointsAndCompose()
         {
             Ui.Click(_main, "toolStripButton3");
@@ -308,6 +350,8 @@ namespace PrireTor.Tests
             ErrorQuestionsPage page = Page<ErrorQuestionsPage>();
             ListViewEx list = Ui.Field<ControlList>(page, "controlList1").ListView;
             Assert.Equal(2, list.Items.Count);
+            Assert.Equal("请选择要组卷的试题", Ui.Message(() => Ui.Click(page, "bgButton3")));
+            Assert.Same(page, Ui.CurrentPage(_main));
 
             TreeNode judge = Node(Ui.Field<TreeViewEx>(page, "_qtViews"), "判断题");
             judge.Checked = true;

@@ -1,7 +1,8 @@
 /*
  * Tests of the document control (OfficeDocument) as the pages drive it: a new document written at
  * its end, question files appended with their placeholders numbered, cleared, saved and opened,
- * through the Word controller that ControlFactory loads by name.
+ * through the Word controller that ControlFactory loads by name; a new document is shown, also
+ * after a close.
  */
 using System;
 using System.IO;
@@ -85,6 +86,21 @@ namespace PrireTor.Tests
                 range.SetFontName("黑体");
                 range.Select();
                 Assert.Equal("试卷\r\r\r", doc.Content.Text);
+            });
+        }
+
+        [Fact]
+        public void NewDocumentShowsTheOfficeControlAlsoAfterClose()
+        {
+            WithDocument((document, dir) =>
+            {
+                document.NewDocument();
+                Assert.True(document.OfficeControl.Visible);
+                document.Close();
+                Assert.False(document.Visible);
+                document.NewDocument();
+                Assert.Same(document, document.OfficeControl.Parent);
+                Assert.True(document.OfficeControl.Visible);
             });
         }
 

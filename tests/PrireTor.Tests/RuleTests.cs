@@ -1,11 +1,14 @@
 /*
  * The rules the jobs rest on: how AnswerResult grades an answer by its reference answer's layout
- * and the question's type, and how AnalyView sorts answers into its buckets.
+ * and the question's type, how the reference answer is shown, and how AnalyView sorts answers into
+ * its buckets.
  */
 using System.Linq;
 using System.Windows.Forms;
+using Cloud.DocumentBrowser;
 using PrireTor.Commons;
 using PrireTor.Controls;
+using PrireTor.Forms;
 using PrireTor.Pages;
 using PrireTor.Views;
 using Xunit;
@@ -42,6 +45,36 @@ namespace PrireTor.Tests
             Assert.Equal(new bool?[] { true, true, false }, Grade(12, "d", "错", "AB"));
             // 判断题答案 1 表示对；多选题不计顺序
             Assert.Equal(new bool?[] { false, true }, Grade(13, "错", "CA"));
+        }
+
+        [Fact]
+        public void ATextAnswerWithNoTextIsShownEmpty()
+        {
+            Question question = Paper.GetPaper(11).Questions[0];
+            QuestionAttr answer = question.GetAnwser();
+            answer.Param1 = null;
+            try
+            {
+                using (ShowQuestionForm form = new ShowQuestionForm())
+                {
+                    form.Show();
+                    form.Question = question;
+                    Assert.Contains("参考答案: \r", Ui.Field<OfficeDocument>(form, "axWebOffice1").Content.Text);
+                }
+                using (Form form = new Form())
+                {
+                    ShowPaper page = new ShowPaper();
+                    form.Controls.Add(page);
+                    form.Show();
+                    page.Paper = Paper.GetPaper(11);
+                    Ui.Field<RadioButton>(page, "radioButton2").Checked = true;
+                    Assert.Contains("参考答案: \r", Ui.Field<OfficeDocument>(page, "axWebOffice1").Content.Text);
+                }
+            }
+            finally
+            {
+                answer.Param1 = "A";
+            }
         }
 
         [Fact]

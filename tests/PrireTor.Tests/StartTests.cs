@@ -49,13 +49,18 @@ namespace PrireTor.Tests
             Assert.Equal(TestSubject.KmId, Context.KmId);
             Assert.Contains("km1", AccessHelper.ConnectionString);
 
-            foreach (var button in new[] { "_bnPapersList", "_bnProject", "_bnUp", "toolStripButton3", "_bnErrors" })
+            // 只保留最近的页，更早的页和上一步离开的页都被释放
+            Control first = null;
+            foreach (var button in new[] { "_bnPapersList", "_bnProject", "_bnPapersList", "_bnProject", "_bnUp", "toolStripButton3", "_bnErrors" })
             {
                 Ui.Click(main, button);
+                first = first ?? Ui.CurrentPage(main);
             }
-            Assert.IsType<ErrorQuestionsPage>(Ui.CurrentPage(main));
+            Assert.True(first.IsDisposed);
+            Control errors = Assert.IsType<ErrorQuestionsPage>(Ui.CurrentPage(main));
             Ui.Click(main, "_bnBack");
             Assert.IsType<AnalyPage>(Ui.CurrentPage(main));
+            Assert.True(errors.IsDisposed);
 
             Ui.Click(main, "_bnHomeView");
             Assert.True(home.Visible);

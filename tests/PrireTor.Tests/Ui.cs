@@ -74,6 +74,30 @@ namespace PrireTor.Tests
         }
 
         /// <summary>
+        /// 做 act，关上它弹出的消息框（最多等十秒），返回消息框的文字
+        /// </summary>
+        public static string Message(Action act)
+        {
+            string text = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        text = Field<string>(box, "msgbox_text");
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                act();
+                WaitFor(() => text != null);
+            }
+            return text;
+        }
+
+        /// <summary>
         /// 单击列表的一个单元格，像列表收到的那样
         /// </summary>
         public static void Click(ListView list, ListViewItem.ListViewSubItem cell)

@@ -248,7 +248,7 @@ namespace PrireTor.Forms
                     }
                     else if (attrAn.Param2 == "1")
                     { 
-						r.Text = "参考答案: " + attrFileAn.Param1.Trim() + "\n";
+						r.Text = "参考答案: " + (attrFileAn.Param1 ?? "").Trim() + "\n";
                     }
                     else if (attrAn.Param2 == "3")
                     {

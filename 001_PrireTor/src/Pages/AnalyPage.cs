@@ -254,15 +254,23 @@ namespace PrireTor.Pages
         /// thread starts and advanced only inside the UI-thread Invoke.
         /// </summary>
         private int _itemIndex;
+        /// <summary>
+        /// The last analysis started; a start while it still runs is ignored.
+        /// </summary>
+        private Thread _thread;
 
         /// <summary>
         /// Called from the worker thread. Invoke runs the scan synchronously on the UI thread, so
         /// paper is assigned before the return. Tick states are read live, so rows not yet reached
-        /// reflect ticks changed during the run. A return of 0 signals that no ticked rows remain.
+        /// reflect ticks changed during the run. A return of 0 signals that no ticked rows remain,
+        /// or that the page is disposed.
         /// </summary>
         private int GetNextPaperId()
         {
             Paper paper = null;
+            // A page disposed by 上一步 ends the scan.
+            if (IsDisposed)
+                return 0;
 
             this.Invoke(new ThreadStart(() =>
             {
@@ -290,6 +298,8 @@ namespace PrireTor.Pages
         /// </summary>
         private void _bnStart_Click(object sender, EventArgs e)
         {
+            if (_thread != null && _thread.IsAlive)
+                return;
             if(controlList1.ListView.Items.Count == 0)
             {
                 MessageBox.Show("没有可分析的试卷，请重新设置筛选条件!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -366,7 +376,7 @@ namespace PrireTor.Pages
 
                 }
 
-                if (analies.Count > 0)
+                if (analies.Count > 0 && !IsDisposed)
                 {
                     // Invoke blocks the worker until the rows are on screen, and the ListView is
                     // touched only on the UI thread.
@@ -392,7 +402,8 @@ namespace PrireTor.Pages
                 }
             };
 
-            new Thread(start).Start();
+            _thread = new Thread(start);
+            _thread.Start();
         }
 
         /// <summary>

@@ -138,6 +138,10 @@ namespace PrireTor.Pages
             if (_view == null) return;
             if (_view.Paper is ProjectPaper) _bnCombine.Visible = false;
             _lbPaperName.Text = _view.Paper.DisplayName;
+            _lvKnowledges.Items.Clear();
+            _lvZts.Items.Clear();
+            _lvNdxs.Items.Clear();
+            _lvQuestionTypes.Items.Clear();
             _analyView = new AnalyView(_view.Answers);
             // The flag is set after saving so that a later visit, which builds a fresh AnalyView,
             // saves the error questions only once per paper.
@@ -226,7 +230,12 @@ namespace PrireTor.Pages
                     + "短板难度系数：" + setNdx.Count + "种\n" + "短板题型：" + setQt.Count + "种\n";
             }
 
-            // All four lists share one handler, which finds the list from the sender.
+            // All four lists share one handler, which finds the list from the sender; it is
+            // removed first so that another View leaves it subscribed once.
+            _lvKnowledges.ItemSelectionChanged -= new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
+            _lvNdxs.ItemSelectionChanged -= new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
+            _lvQuestionTypes.ItemSelectionChanged -= new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
+            _lvZts.ItemSelectionChanged -= new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
             _lvKnowledges.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
             _lvNdxs.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
             _lvQuestionTypes.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(ListView_ItemSelectionChanged);
@@ -240,6 +249,7 @@ namespace PrireTor.Pages
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             System.Threading.Thread thread = new System.Threading.Thread(() =>
             {
                 Control form = null;

@@ -228,7 +228,7 @@ namespace PrireTor.Pages
             if (count > 0 && MessageBox.Show("还有" + count + "题没有作答，确定要交卷吗?", "提问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             _submitted = true;
-            VoiceControl.ClosePlayer();
+            voiceControl1.Close();
             axWebOffice1.Visible = false;
             MainForm.ShowPage(new AnswerResult() { View = _view });
         }
@@ -247,7 +247,7 @@ namespace PrireTor.Pages
 
         public void Close()
         {
-            VoiceControl.ClosePlayer();
+            voiceControl1.Close();
         }
 
         public void FocusControl()

@@ -257,7 +257,7 @@ namespace PrireTor.Pages
                 EXBoolListViewSubItem item = (EXBoolListViewSubItem)lvi.SubItems[1];
                 lvi.Checked = false;
                 item.BoolValue = lvi.Checked;
-                li.ListView.Invalidate(item.Bounds);
+                lvi.ListView.Invalidate(item.Bounds);
                 foreach (AttrItem attr in info.Zts)
                 {
                     AttrItem attr3 = attr;
@@ -275,7 +275,7 @@ namespace PrireTor.Pages
                 EXBoolListViewSubItem item = (EXBoolListViewSubItem)lvi.SubItems[1];
                 lvi.Checked = true;
                 item.BoolValue = lvi.Checked;
-                li.ListView.Invalidate(item.Bounds);
+                lvi.ListView.Invalidate(item.Bounds);
                 foreach (AttrItem attr in info.Zts)
                 {
                     AttrItem attr3 = attr;
@@ -424,7 +424,7 @@ namespace PrireTor.Pages
                 }
                 else if (at.Param2 == "1")
                 {
-                    range.Text = "参考答案: " + answer.Param1.Trim() + "\n";
+                    range.Text = "参考答案: " + (answer.Param1 ?? "").Trim() + "\n";
                 }
                 else if (at.Param2 == "3")
                 {

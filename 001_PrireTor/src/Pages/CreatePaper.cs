@@ -425,11 +425,12 @@ namespace PrireTor.Pages
                 ct.QuestionsCount3 = count;
 
                 var item = new EXListViewItem(type.DisplayName);
-                // Single-count layout: the counts are reset to 1/0/0 whatever the defaults said,
-                // while the box still shows DefaultCount1 until the user edits it.
+                // Single-count layout: the counts become 1/0/0 for a listening type and
+                // DefaultCount1/0/0 for the others, whose box shows DefaultCount1 until the user
+                // edits it.
                 if (!Context.ShowNdxs || Context.KmId == 2 || Context.KmId==9)
                 {
-                    ct.QuestionsCount1 = 1;
+                    ct.QuestionsCount1 = item.Text.Contains("听力") ? 1 : ct.QuestionsCount1;
                     ct.QuestionsCount2 = 0;
                     ct.QuestionsCount3 = 0;
 
@@ -498,9 +499,9 @@ namespace PrireTor.Pages
                         txt3.TextChanged += tx3_TextChanged;
                         txt2.TextChanged += tx3_TextChanged;
                         txt1.TextChanged += tx3_TextChanged;
-                        // Requires all three defaults to be integers; for example, defaults 2, 1,
-                        // 0 give an initial total of "3".
-                        item.SubItems.Add((Int32.Parse(type.DefaultCount1) + Int32.Parse(type.DefaultCount2) + Int32.Parse(type.DefaultCount3)).ToString());
+                        // The total of the counts parsed above; for example, defaults 2, 1, 0
+                        // give an initial total of "3".
+                        item.SubItems.Add((ct.QuestionsCount1 + ct.QuestionsCount2 + ct.QuestionsCount3).ToString());
                     }
                     else
                     {
@@ -1082,11 +1083,24 @@ namespace PrireTor.Pages
                 paper.Info1 = types;
                 paper.Info2 = "";
                 // Generation runs off the UI thread so the form stays responsive. The try/catch
-                // around this block covers only building the request and starting the thread.
+                // around this block covers only building the request and starting the thread; a
+                // failure of Combine is shown from the thread on the UI thread.
                 new Thread(delegate ()
                 {
-                    _combineView = new CombineView();
-                    _combineView.Combine(paper, false);
+                    try
+                    {
+                        _combineView = new CombineView();
+                        _combineView.Combine(paper, false);
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Invoke(new ThreadStart(delegate ()
+                        {
+                            MainForm.HideLayer();
+                            MessageBox.Show(ex.ToString());
+                        }));
+                        return;
+                    }
 
                     // The result page must be created on the UI thread, so it is marshalled back
                     // with Invoke after Combine returns.

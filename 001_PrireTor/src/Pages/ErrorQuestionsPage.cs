@@ -133,7 +133,7 @@ namespace PrireTor.Pages {
 					}
 				}
 				else if (a.Param2 == "1") {
-					range.Text = "参考答案: " + attr.Param1.Trim() + "\n";
+					range.Text = "参考答案: " + (attr.Param1 ?? "").Trim() + "\n";
 				}
 				else if (a.Param2 == "3") {
 					range.Text = "参考答案：" + ((attr.Param1 == "1" || attr.Param1 == "是" || attr.Param1 == "对") ? "对" : "错") + "\r\n";
@@ -284,6 +284,10 @@ namespace PrireTor.Pages {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void bgButton3_Click(object sender, EventArgs e) {
+			if (this.controlList1.ListView.CheckedItems.Count == 0) {
+				MessageBox.Show("请选择要组卷的试题", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
 			Dictionary<int, int> typesMap = new Dictionary<int, int>();
 			TheErrorQuestion q = null;
 			foreach (ListViewItem item in this.controlList1.ListView.CheckedItems) {

@@ -34,8 +34,8 @@ namespace PrireTor.Pages
         private PrireTor.Commons.Paper _paper;
 
         /// <summary>
-        /// Setting this resets the view to questions only, replaces the document with a new blank
-        /// one, applies margins and renders at once.
+        /// Setting this keeps the mode the radio buttons show, replaces the document with a new
+        /// blank one, applies margins and renders at once.
         /// </summary>
         public PrireTor.Commons.Paper Paper
         {
@@ -43,7 +43,7 @@ namespace PrireTor.Pages
             set 
             {
                 _paper = value;
-                _allInfo = false;
+                _allInfo = radioButton2.Checked;
                 axWebOffice1.NewDocument();
                 _document = axWebOffice1.Document;
                 // Context.PageSettings holds margins as "left:right", e.g. "2.5:3" gives left 2.5
@@ -449,7 +449,7 @@ namespace PrireTor.Pages
                     {
                         if (at.Param2 == "1")
                         {
-                            range.Text = "参考答案: " + attr.Param1.Trim() + "\n";
+                            range.Text = "参考答案: " + (attr.Param1 ?? "").Trim() + "\n";
                         }
                         else if (at.Param2 == "3")
                         {

@@ -74,9 +74,11 @@ namespace PrireTor.Persistents
         {
             // The transaction's connection must already be open; the command is enlisted in the
             // transaction, so its work commits or rolls back with it.
-            OleDbCommand command = new OleDbCommand(commandText, transaction.Connection, transaction);
-            if (parameters != null && parameters.Length > 0) ParameterCommand(command, parameters);
-            return command.ExecuteNonQuery();
+            using (OleDbCommand command = new OleDbCommand(commandText, transaction.Connection, transaction))
+            {
+                if (parameters != null && parameters.Length > 0) ParameterCommand(command, parameters);
+                return command.ExecuteNonQuery();
+            }
         }
         public static IDataReader ExecuteReader(string commandText)
         {
@@ -86,12 +88,21 @@ namespace PrireTor.Persistents
         public static IDataReader ExecuteReader(string commandText, params object[] parameters)
         {
             // The connection is not disposed here: CommandBehavior.CloseConnection ties it to the
-            // reader, so the caller must dispose the reader to close it.
+            // reader, so the caller must dispose the reader to close it; when no reader comes
+            // back, the connection is disposed here.
             OleDbConnection connection = new OleDbConnection(_defaultConnectionString);
             OleDbCommand command = new OleDbCommand(commandText, connection);
             if (parameters != null && parameters.Length > 0) ParameterCommand(command, parameters);
-            connection.Open();
-            return command.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                connection.Open();
+                return command.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                connection.Dispose();
+                throw;
+            }
         }
 
         public static System.Collections.Generic.List<T> ExecuteSimpleList<T>(string commandText)
@@ -208,9 +219,11 @@ namespace PrireTor.Persistents
         }
         public static T ExecuteScalar<T>(OleDbTransaction transaction, string commandText, params object[] parameters)
         {
-            OleDbCommand command = new OleDbCommand(commandText, transaction.Connection, transaction);
-            if (parameters != null && parameters.Length > 0) ParameterCommand(command, parameters);
-            return command.ExecuteScalar<T>();
+            using (OleDbCommand command = new OleDbCommand(commandText, transaction.Connection, transaction))
+            {
+                if (parameters != null && parameters.Length > 0) ParameterCommand(command, parameters);
+                return command.ExecuteScalar<T>();
+            }
         }
         public static T ExecuteScalar<T>(string commandText, params object[] parameters)
         {
@@ -272,14 +285,21 @@ namespace PrireTor.Persistents
             oParams = new object[2];
             oParams[0] = _defaultConnectionString;
             oParams[1] = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=C:\\tempdb.mdb;Jet OLEDB:Engine Type=5";
-            objJetEngine.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objJetEngine, oParams);
-            // mdwfilename is then deleted and replaced by the compacted copy of the connection
-            // string's database.
-            File.Delete(mdwfilename);
-            File.Move("C:\\tempdb.mdb", mdwfilename);
-            // Releases the COM object explicitly instead of waiting for finalization.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(objJetEngine);
-            objJetEngine = null;
+            try
+            {
+                objJetEngine.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objJetEngine, oParams);
+                // mdwfilename is then deleted and replaced by the compacted copy of the connection
+                // string's database.
+                File.Delete(mdwfilename);
+                File.Move("C:\\tempdb.mdb", mdwfilename);
+            }
+            finally
+            {
+                // Releases the COM object explicitly instead of waiting for finalization, also
+                // when a step above fails.
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(objJetEngine);
+                objJetEngine = null;
+            }
         }
     }
 }

@@ -246,7 +246,11 @@ namespace PrireTor.Views
                                     cmdSel.Parameters[0].Value = q.QuestionId;
                                     using (OleDbDataReader r = cmdSel.ExecuteReader())
                                     {
-                                        if (r.Read())
+                                        // The reader is closed before the update or insert runs
+                                        // on the same connection.
+                                        bool found = r.Read();
+                                        r.Close();
+                                        if (found)
                                         {
                                             cmdUpd.Parameters[0].Value = DateTime.Now;
                                             cmdUpd.Parameters[1].Value = q.QuestionId;

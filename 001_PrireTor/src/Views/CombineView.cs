@@ -117,10 +117,10 @@ namespace PrireTor.Views
             {
                 if (expCombined && set.Contains(q.QuestionId)) continue;
                 List<int> ids = null;
-                // When ShowNdxs is off or KmId is 2 or 9, every question goes into the first
-                // bucket whatever its Ndxs. This matches the draw loop, which then reads only that
-                // bucket.
-                if (!Context.ShowNdxs || Context.KmId == 2 || Context.KmId == 9 || string.IsNullOrEmpty(q.Ndxs) || q.Ndxs.Length == 0 || q.Ndxs.Trim().Length == 1)
+                // When ShowNdxs is off or KmId is 2 or 9, and for type ids 53 and 22, every
+                // question goes into the first bucket whatever its Ndxs. This matches the draw
+                // loop, which then reads only that bucket.
+                if (!Context.ShowNdxs || Context.KmId == 2 || Context.KmId == 9 || q.TypeId == 53 || q.TypeId == 22 || string.IsNullOrEmpty(q.Ndxs) || q.Ndxs.Length == 0 || q.Ndxs.Trim().Length == 1)
                 {
                     if (!novisionFolders.TryGetValue(q.TypeId, out ids))
                     {
@@ -395,6 +395,9 @@ namespace PrireTor.Views
 
             if (paper.SourcesCount > 0)
                 paper.Sources.AddRange(AccessHelper.ExecuteSimpleList<int>("select SourcePaperId from CombineSources where PaperId = ?", paper.PaperId));
+
+            if (paper.NdxsCount > 0)
+                paper.Ndxs.AddRange(AccessHelper.ExecuteSimpleList<string>("select Ndxs from CombineNdxs where PaperId = ?", paper.PaperId));
         }
 
         /// <summary>

@@ -53,6 +53,7 @@ namespace PrireTor.Views
                     _papers = AccessHelper.ExecuteList<T>("select * from Papers where DisplayName like ? order by year, paperid", "%" + q + "%");
 
                 HashSet<int> hs = new HashSet<int>();
+                _years.Clear();
                 foreach (var paper in _papers)
                 {
                     if (hs.Add(paper.Year))

@@ -66,7 +66,7 @@ namespace PrireTor.Pages.Controls
             set
             {
                 this._view = value;
-                // Every assignment builds buttons from the new view's paper.
+                // Every assignment of a view replaces the buttons with those of its paper.
                 CreateButtons();
             }
         }
@@ -122,6 +122,9 @@ namespace PrireTor.Pages.Controls
             {
                 return;
             }
+            // The buttons of an earlier view go first.
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
             _buttons = new Dictionary<int, Button>(_view.Paper.Questions.Count);
             int round = 0;
             foreach (var question in _view.Paper.Questions)

@@ -17,10 +17,11 @@ namespace PrireTor.Pages.Controls
     public class VoiceControl : UserControl
     {
         /// <summary>
-        /// Static, so all instances share one player; each constructor replaces it with a new one,
-        /// and ClosePlayer acts on the latest.
+        /// Each control has its own player; the latest control's player is also kept in _latest,
+        /// which ClosePlayer acts on.
         /// </summary>
-        static AudioPlayer _player;
+        AudioPlayer _player;
+        static AudioPlayer _latest;
         //目录
         string _path;
         /// <summary>
@@ -43,8 +44,8 @@ namespace PrireTor.Pages.Controls
 
         public static void ClosePlayer()
         {
-            if (_player != null)
-                _player.Close();
+            if (_latest != null)
+                _latest.Close();
         }
 
         public string Path
@@ -67,7 +68,7 @@ namespace PrireTor.Pages.Controls
         public VoiceControl()
         {
             InitializeComponent();
-            _player = new AudioPlayer();
+            _player = _latest = new AudioPlayer();
 
             _tbPosition.Scroll += new EventHandler(_tbPosition_Scroll);
             _tbVolume.Scroll += new EventHandler(_tbVolume_Scroll);
@@ -104,8 +105,8 @@ namespace PrireTor.Pages.Controls
         void _player_PositionChanged(object sender, PositionChangedEventArgs e)
         {
             // Skips the update when the bar already shows this position, for example right after
-            // the user dragged it there.
-            if (_tbPosition.Value == e.NewPosition) return;
+            // the user dragged it there, unless that position is the end.
+            if (_tbPosition.Value == e.NewPosition && e.NewPosition != _player.Duration()) return;
 
             _tbPosition.Value = e.NewPosition;
             _lbPosition.Text = _player.TimeCalculation(e.NewPosition);

@@ -5,7 +5,7 @@
  * DrawCustomNode fills the row, then places the expand sign, an optional checkbox and an optional
  * image, and finally either raises DrawNodeItem with the space that is left or draws the node text
  * itself. The brushes and string format are created once in the constructor, shared by every paint
- * and released in Dispose.
+ * and released in Dispose; the back and fore brushes follow BackColor and ForeColor.
  */
 using System;
 using System.Drawing;
@@ -29,8 +29,8 @@ namespace PrireTor.Windows.Forms
             // ItemHeight sets the step of the OnPaint loop. For example, a client area 240 pixels
             // tall is probed at Y = 0, 24, ..., 216.
             this.ItemHeight = 24;
-            // Takes BackColor and ForeColor as they are at construction; this class never rebuilds
-            // these brushes afterwards.
+            // Takes BackColor and ForeColor as they are at construction; a later change of either
+            // recolours its brush.
             this._backBrush = new SolidBrush(BackColor);
             this._selectedBackBrush = new SolidBrush(Color.FromArgb(255, 51, 153, 255));
             this._stringFormat = StringFormat.GenericTypographic;
@@ -40,6 +40,18 @@ namespace PrireTor.Windows.Forms
             this._foreBrush = new SolidBrush(ForeColor);
             this._redBrush = new SolidBrush(Color.Red);
             this._selectedForeBrush = new SolidBrush(Color.White);
+        }
+
+        protected override void OnBackColorChanged(EventArgs e)
+        {
+            base.OnBackColorChanged(e);
+            this._backBrush.Color = BackColor;
+        }
+
+        protected override void OnForeColorChanged(EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            this._foreBrush.Color = ForeColor;
         }
 
         protected override void Dispose(bool disposing)

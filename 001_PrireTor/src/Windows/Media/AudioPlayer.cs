@@ -1,7 +1,8 @@
 /*
- * Plays one audio file through MCI command strings (DrivesAPI.mciSendString) under a fixed
- * alias. Positions and lengths are in milliseconds, MCI's default time format. While playing, a
- * Windows Forms timer reads the position back and raises PositionChanged on the UI thread.
+ * Plays one audio file through MCI command strings (DrivesAPI.mciSendString) under an alias of
+ * its own, so two players never drive each other's file. Positions and lengths are in
+ * milliseconds, MCI's default time format. While playing, a Windows Forms timer reads the position
+ * back and raises PositionChanged on the UI thread.
  */
 using System;
 using System.Text;
@@ -11,7 +12,8 @@ namespace PrireTor.Windows.Media
 {
     public class AudioPlayer
     {
-        const string Alias = "PrireTorAudio";
+        static int _count;
+        readonly string Alias = "PrireTorAudio" + System.Threading.Interlocked.Increment(ref _count);
         readonly Timer _timer = new Timer { Interval = 200 };
         bool _pause;
 
@@ -27,7 +29,7 @@ namespace PrireTor.Windows.Media
             return DrivesAPI.mciSendString(command, answer, answer == null ? 0 : answer.Capacity, 0);
         }
 
-        static int Status(string item)
+        int Status(string item)
         {
             var answer = new StringBuilder(128);
             Send("status " + Alias + " " + item, answer);
