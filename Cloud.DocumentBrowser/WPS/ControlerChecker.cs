@@ -7,7 +7,7 @@ namespace Cloud.DocumentBrowser.WPS
 {
     public class ControlerChecker : IControlerChecker
     {
-        public bool Invaliade(object obj)
+        public bool Validate(object obj)
         {
             try
             {

@@ -3,7 +3,6 @@
  * assembly inspects the active document to choose "WPS" or "Word", and that name selects which
  * assembly's DocumentControler is created.
  */
-using Cloud.DocumentBrowser;
 using System;
 using AxOfficeControlLIB;
 
@@ -12,7 +11,7 @@ namespace Cloud.DocumentBrowser
 {
     public interface IControlerChecker
     {
-        bool Invaliade(object obj);
+        bool Validate(object obj);
     }
     class ControlFactory
     {
@@ -23,7 +22,7 @@ namespace Cloud.DocumentBrowser
                 string.Format("Cloud.DocumentBrowser.{0}.ControlerChecker,Cloud.DocumentBrowser.{0}", flag));
 
             IControlerChecker checker = (IControlerChecker)System.Activator.CreateInstance(typeChecker);
-            if(checker.Invaliade(obj))
+            if(checker.Validate(obj))
             {
                 return "WPS";
             }

@@ -39,7 +39,7 @@ namespace Cloud.DocumentBrowser
             // ignores case, so both "WPS" and "wps" count.
             get { return _ControlerType == null || _ControlerType.ToLower().Contains("wps"); }
         }
-        public bool Test
+        public bool Toolbars
         {
             set { }
             get { return this.axOfficeControl1.Toolbars; }
