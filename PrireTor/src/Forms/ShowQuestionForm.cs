@@ -281,7 +281,7 @@ namespace PrireTor.Forms
 
                 // Each remaining section needs a nonzero AttrId and a non-empty file, and
                 // AppendLine separates it from the content before it.
-                attrFileAn = q.GetAttr(10);
+                attrFileAn = q.GetAttr(TypeOfAttr.TingLi);
                 if (attrFileAn != null && attrFileAn.AttrId > 0 && attrFileAn.File != null && attrFileAn.File.Length > 0)
                 {
                     Context.AppendLine(axWebOffice1);
@@ -291,7 +291,7 @@ namespace PrireTor.Forms
                     Context.AddFile(axWebOffice1, attrFileAn.File);
                 }
 
-                attrFileAn = q.GetAttr(2);
+                attrFileAn = q.GetAttr(TypeOfAttr.Jie);
                 if (attrFileAn != null && attrFileAn.AttrId > 0 && attrFileAn.File != null && attrFileAn.File.Length > 0)
                 {
                     Context.AppendLine(axWebOffice1);

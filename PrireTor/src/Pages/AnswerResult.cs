@@ -454,9 +454,9 @@ namespace PrireTor.Pages
                     }
                 }
             }
-            // Attributes 10, 2 and 11 are each appended only when AttrId is above 0 and a file
-            // name is set.
-            answer = question.GetAttr(10);
+            // Attributes TingLi, Jie and 11 are each appended only when AttrId is above 0 and a
+            // file name is set.
+            answer = question.GetAttr(TypeOfAttr.TingLi);
             if (answer != null && answer.AttrId > 0 && answer.File != null && answer.File.Length > 0)
             {
                 Context.AppendLine(axWebOffice1);
@@ -464,7 +464,7 @@ namespace PrireTor.Pages
                 range.Text = "听力材料:\r\n";
                 Context.AddFile(axWebOffice1, answer.File);
             }
-            answer = question.GetAttr(2);
+            answer = question.GetAttr(TypeOfAttr.Jie);
             if (answer != null && answer.AttrId > 0 && answer.File != null && answer.File.Length > 0)
             {
                 Context.AppendLine(axWebOffice1);
@@ -698,8 +698,8 @@ namespace PrireTor.Pages
                 }
 
                 // All knowledge points and Zts are marked as errors only when TheResult is false
-                // and QuestionTypeInfo is not 2.
-                if (a.TheResult == null || a.TheResult.Value || type.QuestionTypeInfo == 2)
+                // and the question is not a 填空题 (Tkt).
+                if (a.TheResult == null || a.TheResult.Value || type.QuestionTypeInfo == (int)TypeOfQuestion.Tkt)
                 {
 
                 }

@@ -483,7 +483,7 @@ namespace PrireTor.Pages
                 }
 
                 // 输出听力材料
-                attr = question.GetAttr(10);
+                attr = question.GetAttr(TypeOfAttr.TingLi);
                 if (attr != null && attr.AttrId > 0 && attr.File != null && attr.File.Length > 0)
                 {
                     State("载入第" + _questionIdx + "题听力材料");
@@ -499,7 +499,7 @@ namespace PrireTor.Pages
                 }
 
                 // 输出解析
-                attr = question.GetAttr(2);
+                attr = question.GetAttr(TypeOfAttr.Jie);
                 if (attr != null && attr.AttrId > 0 && attr.File != null && attr.File.Length > 0)
                 {
                     State("载入第" + _questionIdx + "题解析");
