@@ -86,9 +86,8 @@ namespace PrireTor.Commons
                     docs.Add(qst.DocumentQuestionId, qst);
                 }
             }
-            foreach (Question item in qsts)
+            foreach (Question qst in qsts)
             {
-                Question qst = item;
                 // all uses Add, so a question id returned twice throws ArgumentException rather
                 // than being merged.
                 all.Add(qst.QuestionId, qst);
@@ -121,9 +120,8 @@ namespace PrireTor.Commons
                 }
             }
             //读取章节对应关系
-            foreach (QuestionItem item in items)
+            foreach (QuestionItem qzt in items)
             {
-                QuestionItem qzt = item;
                 Question qst = null;
                 if (all.TryGetValue(qzt.QuestionId, out qst))
                 {
@@ -131,9 +129,8 @@ namespace PrireTor.Commons
                 }
             }
             //读取知识对应关系
-            foreach (QuestionItem item in items1)
+            foreach (QuestionItem qzt in items1)
             {
-                QuestionItem qzt = item;
                 Question qst = null;
                 if (all.TryGetValue(qzt.QuestionId, out qst))
                 {

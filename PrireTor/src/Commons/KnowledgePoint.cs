@@ -97,17 +97,15 @@ namespace PrireTor.Commons
             _list = new List<KnowledgePoint>();
             _count = _points.Count;
             _knowledges = new Dictionary<int, KnowledgePoint>(_points.Count);
-            foreach (KnowledgePoint item in _points)
+            foreach (KnowledgePoint kp in _points)
             {
-                KnowledgePoint kp = (KnowledgePoint)item;
                 // Add throws on a repeated KnowledgeId, and that fails the type initializer.
                 _knowledges.Add(kp.KnowledgeId, kp);
                 if (kp.ParentId == 0)
                     _list.Add(kp);
             }
-            foreach (KnowledgePoint item in _points)
+            foreach (KnowledgePoint kp in _points)
             {
-                KnowledgePoint kp = (KnowledgePoint)item;
                 if (kp.ParentId != 0)
                 {
                     KnowledgePoint parent = null;

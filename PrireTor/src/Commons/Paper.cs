@@ -89,9 +89,8 @@ namespace PrireTor.Commons
             // attached without further queries.
             Dictionary<int, Question> items2 = new Dictionary<int, Question>();
             //处理所有已经加载的试题
-            foreach (Question item in qsts)
+            foreach (Question qst in qsts)
             {
-                Question qst = item;
                 items2[qst.QuestionId] = qst;
 
                 // Subs is emptied before linking so that no question keeps children from earlier
@@ -104,9 +103,8 @@ namespace PrireTor.Commons
                 qst.AppendKnowledgeAndZt();
             }
             //寻找文档试题，这种试题，在组卷过程中，有多个
-            foreach (Question item in qsts)
+            foreach (Question qst in qsts)
             {
-                Question qst = item;
                 // A DocumentQuestionId of 0, or one equal to the question's own id, marks a
                 // top-level question; question 12 with DocumentQuestionId 10 is instead added to
                 // question 10's Subs and gets it as ParentQuestion.
@@ -138,9 +136,8 @@ namespace PrireTor.Commons
                 }
             }
             //读取章节对应关系
-            foreach (QuestionItem item in items)
+            foreach (QuestionItem qzt in items)
             {
-                QuestionItem qzt = item;
                 Question qst = null;
                 if (items2.TryGetValue(qzt.QuestionId, out qst))
                 {
@@ -148,9 +145,8 @@ namespace PrireTor.Commons
                 }
             }
             //读取知识对应关系
-            foreach (QuestionItem item in items1)
+            foreach (QuestionItem qzt in items1)
             {
-                QuestionItem qzt = item;
                 Question qst = null;
                 if (items2.TryGetValue(qzt.QuestionId, out qst))
                 {

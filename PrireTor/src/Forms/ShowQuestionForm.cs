@@ -108,9 +108,8 @@ namespace PrireTor.Forms
                             // whose id equals DocumentQuestionId is the head, and when several
                             // rows match, the last one wins.
                             List<Question> list = AccessHelper.ExecuteList<Question>("select * from questions where documentquestionid = " + q.DocumentQuestionId + " order by ordinal", null);
-                            foreach (Question x in list)
+                            foreach (Question xx in list)
                             {
-                                Question xx = x;
                                 if (xx.QuestionId == xx.DocumentQuestionId)
                                 {
                                     mq = xx;
@@ -126,9 +125,8 @@ namespace PrireTor.Forms
                                     mq = q;
                                 }
 
-                                foreach (Question x in list)
+                                foreach (Question xx in list)
                                 {
-                                    Question xx = x;
                                     if (mq.QuestionId == xx.QuestionId)
                                     {
                                         continue;
@@ -233,24 +231,23 @@ namespace PrireTor.Forms
                     Context.AppendLine(axWebOffice1);
 
                     r = GetRange();
-                    QuestionAttr attrAn = attrFileAn;
                     
 					// Param2 selects how the answer is shown: "2" or "11" append the answer file
 					// under a heading, "1" writes Param1 as text, "3" writes a true or false mark,
 					// and any other value depends on the question type.
-					if(attrAn.Param2 == "2" || attrAn.Param2 =="11")
+					if(attrFileAn.Param2 == "2" || attrFileAn.Param2 =="11")
                     {                    	                       
                         r.Text = "参考答案: \r\n";
-                        if (attrAn.File != null && attrAn.File.Length > 0)
+                        if (attrFileAn.File != null && attrFileAn.File.Length > 0)
                         {
-                            Context.AddFile(axWebOffice1, attrAn.File);
+                            Context.AddFile(axWebOffice1, attrFileAn.File);
                         }
                     }
-                    else if (attrAn.Param2 == "1")
+                    else if (attrFileAn.Param2 == "1")
                     { 
 						r.Text = "参考答案: " + (attrFileAn.Param1 ?? "").Trim() + "\n";
                     }
-                    else if (attrAn.Param2 == "3")
+                    else if (attrFileAn.Param2 == "3")
                     {
                         // A Param1 of "1", "是" or "对" shows 对; any other value, null included,
                         // shows 错.
@@ -267,12 +264,12 @@ namespace PrireTor.Forms
                     	if(tq == TypeOfQuestion.Jdt
                            || tq == TypeOfQuestion.Tkt)
                     	{
-                    		if (attrAn.File != null && attrAn.File.Length > 0)
+                    		if (attrFileAn.File != null && attrFileAn.File.Length > 0)
 		                    {
-		                        Context.AddFile(axWebOffice1, attrAn.File);
+		                        Context.AddFile(axWebOffice1, attrFileAn.File);
 		                    }
                     	}
-                    	else if (attrAn.Param1 != null && attrAn.Param1.Length > 0)
+                    	else if (attrFileAn.Param1 != null && attrFileAn.Param1.Length > 0)
                         {
                             r.Text = "参考答案: " + attrFileAn.Param1.Trim() + "\n";
                         }
@@ -343,8 +340,7 @@ namespace PrireTor.Forms
             IRange r = doc.Range(ref o, ref oo);
             for (int i = 0; i < count; i++)
             {
-                bool f = r.Replace("{" + i + "}", start + "");
-                if (!f)
+                if (!r.Replace("{" + i + "}", start + ""))
                 {
                     break;
                 }

@@ -139,7 +139,7 @@ namespace PrireTor.Pages
 
         protected override void OnLoad(EventArgs e)
         {
-            List<Paper> papers = _view.GetPapers("");
+            _view.GetPapers("");
             CheckBox ck;
 
             // One checkbox per year from _view.Years; every year and area box shares ck_Click, so
@@ -159,9 +159,7 @@ namespace PrireTor.Pages
                 areas.Add(paper.Area);
             }
 
-            IOrderedEnumerable<string> newAreas =  areas.OrderBy(n => n);
-
-            foreach (string area in newAreas)
+            foreach (string area in areas.OrderBy(n => n))
             {
                 ck = new CheckBox { Text = area };
                 ck.Click += ck_Click;
@@ -236,9 +234,7 @@ namespace PrireTor.Pages
 
             // Newest year first; each row's Tag keeps the Paper so GetNextPaperId can read its
             // PaperId.
-            var tmps = papers.OrderByDescending(n => n.Year);
-
-            foreach (Paper paper in tmps)
+            foreach (Paper paper in papers.OrderByDescending(n => n.Year))
             {
                 ListViewItem li = new ListViewItem(paper.Year + "");
                 li.SubItems.Add(paper.Area ?? "");
@@ -382,9 +378,7 @@ namespace PrireTor.Pages
                     // touched only on the UI thread.
                     Invoke(new ThreadStart(() =>
                     {
-                        var tmps = analies.Values.OrderByDescending(n => n.Count);
-
-                        foreach (KnowledgeAnaly a in tmps)
+                        foreach (KnowledgeAnaly a in analies.Values.OrderByDescending(n => n.Count))
                         {
                             // Two-decimal rounding via scaling: Count 37 of total 120 gives
                             // 3700/120 = 30.83…, rounded to 3083, then divided to 30.83.

@@ -287,7 +287,7 @@ namespace PrireTor.Pages
                     paper = Paper.GetPaper(question.PaperId);
                 }
                 ListViewItem lvItem = new ListViewItem(question.Description ?? "");
-                lvItem.SubItems.Add(Convert.ToString(paper.DisplayName).Trim() ?? "");
+                lvItem.SubItems.Add(paper.DisplayName.Trim());
                 lvItem.Tag = question;
                 controlList1.ListView.Items.Add(lvItem);
             }

@@ -26,7 +26,7 @@ namespace PrireTor.Views
         {
             // Whatever Insert returns for the new row becomes the project's id, so later calls
             // such as SavePage and Analy must run after this one.
-            project.ProjectId = (int)AccessHelper.Insert("insert into Projects(DisplayName, CreateTime) values(?, ?)",
+            project.ProjectId = AccessHelper.Insert("insert into Projects(DisplayName, CreateTime) values(?, ?)",
                 project.DisplayName, project.CreateTime);
         }
 
@@ -189,8 +189,7 @@ namespace PrireTor.Views
                     ResultItem<Zt> point = null;
                     if (!ztItems.TryGetValue(kid, out point))
                     {
-                        Zt temp = Zt.GetZt(kid);
-                        point = new ResultItem<Zt>(temp);
+                        point = new ResultItem<Zt>(Zt.GetZt(kid));
                         ztResults.Items.Add(point);
                         ztItems.Add(kid, point);
                     }
@@ -219,8 +218,7 @@ namespace PrireTor.Views
                     ResultItem<QuestionType> point = null;
                     if (!typeItems.TryGetValue(kid, out point))
                     {
-                        QuestionType temp = QuestionType.GetTypeById(kid);
-                        point = new ResultItem<QuestionType>(temp);
+                        point = new ResultItem<QuestionType>(QuestionType.GetTypeById(kid));
                         typeResults.Items.Add(point);
                         typeItems.Add(kid, point);
                     }

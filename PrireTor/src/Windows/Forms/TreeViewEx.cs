@@ -128,7 +128,7 @@ namespace PrireTor.Windows.Forms
                     string nodeSign = e.Node.IsExpanded ? "-" : "+";
                     // drawY is the row centre (currentY + 12 at the default height); the sign is
                     // drawn 2 pixels above it.
-                    g.DrawString(nodeSign, Font, redBrush, availableRect.X - Indent, (float)(drawY - 2), _stringFormat);
+                    g.DrawString(nodeSign, Font, redBrush, availableRect.X - Indent, drawY - 2, _stringFormat);
                 }
                 if (CheckBoxes)
                 {
