@@ -74,7 +74,7 @@ namespace PrireTor.Pages
             InitializeComponent();
             
             // Column order matters: index 1 is the editable bool column, which
-            // ListView_ItemChecked2 reads as SubItems[1], and CreateItem adds sub-items in this
+            // ListView_ItemChecked reads as SubItems[1], and CreateItem adds sub-items in this
             // same order.
             _clResults.Columns.Add("题号", 60, HorizontalAlignment.Center);
             EXBoolColumnHeader chtrue = new EXBoolColumnHeader("结果", 60);
@@ -114,7 +114,7 @@ namespace PrireTor.Pages
             this._clResults.MultiSelect = false;
             // Only repaints the selection; a second handler, added at the end of Load, loads the
             // selected answer's details.
-            this._clResults.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(_clResult_ItemSelectionChanged);
+            this._clResults.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(_clResults_ItemSelectionChanged);
 		}
 
 
@@ -127,7 +127,7 @@ namespace PrireTor.Pages
         /// Colours the selected row and copies the colour to every sub-item so all owner-drawn
         /// cells match; the colour is cleared on deselection.
         /// </summary>
-        void _clResult_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+        void _clResults_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
             e.Item.BackColor = e.IsSelected?Color.YellowGreen:Color.Transparent;
             foreach (ListViewItem.ListViewSubItem s in e.Item.SubItems)
@@ -146,7 +146,7 @@ namespace PrireTor.Pages
             ListView lv = (ListView)sender;
             ListViewItem li = lv.Items[e.Index];
             AttrItem attr = (AttrItem)li.Tag;
-            attr.IsError = (e.NewValue == CheckState.Checked)?true:false;
+            attr.IsError = e.NewValue == CheckState.Checked;
             if (this._clResults.SelectedItems.Count == 0)
                 return;
             int count = _clKnowledges.ListView.CheckedItems.Count;
@@ -183,32 +183,30 @@ namespace PrireTor.Pages
             // write back into the AttrItems or change the row's result. Removing a new delegate
             // works because delegates with the same target and method compare equal.
             this._clZts.ListView.ItemCheck -= new ItemCheckEventHandler(ListView_ItemCheck);
-            this._clKnowledges.ListView.ItemChecked -= new ItemCheckedEventHandler(ListView_ItemChecked2);
+            this._clKnowledges.ListView.ItemChecked -= new ItemCheckedEventHandler(ListView_ItemChecked);
             foreach (AttrItem attr in info.Zts)
             {
-                AttrItem attr2 = attr;
-                Zt zt = Zt.GetZt(attr2.AttrId);
+                Zt zt = Zt.GetZt(attr.AttrId);
                 // Zts with AttrId 0, or with no Zt found, are left out of the list.
-                if (attr2.AttrId == 0 || zt == null)
+                if (attr.AttrId == 0 || zt == null)
                     continue;
                 ListViewItem li = new ListViewItem(zt.DisplayName);
                 // A null IsError counts as not ticked.
-                li.Checked = attr2.IsError != null?attr2.IsError.Value:false;
+                li.Checked = attr.IsError != null?attr.IsError.Value:false;
                 li.Tag = attr;
                 _clZts.ListView.Items.Add(li);
             }
             foreach (AttrItem attr in info.Knowledges)
             {
-                AttrItem attr2 = attr;
                 // Knowledge points with AttrId 0, or with no known point, are skipped the same
                 // way.
-                if (attr2.AttrId == 0)
+                if (attr.AttrId == 0)
                     continue;
-                KnowledgePoint kp = KnowledgePoint.GetKnowledgeById(attr2.AttrId);
+                KnowledgePoint kp = KnowledgePoint.GetKnowledgeById(attr.AttrId);
                 if (kp == null)
                     continue;
                 ListViewItem li = new ListViewItem(kp.DisplayName);
-                if (attr2.IsError != null && attr2.IsError.Value)
+                if (attr.IsError != null && attr.IsError.Value)
                 {
                     li.Checked = true;
                 }
@@ -216,7 +214,7 @@ namespace PrireTor.Pages
                 _clKnowledges.ListView.Items.Add(li);
             }
             this._clZts.ListView.ItemCheck += new ItemCheckEventHandler(ListView_ItemCheck);
-            this._clKnowledges.ListView.ItemChecked += new ItemCheckedEventHandler(ListView_ItemChecked2);
+            this._clKnowledges.ListView.ItemChecked += new ItemCheckedEventHandler(ListView_ItemChecked);
 
             // Cleared even when auto display is off, so the previous question's detail never stays
             // under a new selection.
@@ -235,9 +233,8 @@ namespace PrireTor.Pages
         /// With none ticked it becomes right and all Zts are cleared. For example, unticking the
         /// last ticked point marks the question correct.
         /// </summary>
-        void ListView_ItemChecked2(object sender, ItemCheckedEventArgs e)
+        void ListView_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            ListView lv = (ListView)sender;
             ListViewItem li = e.Item;
             AttrItem attr2 = (AttrItem)li.Tag;
             attr2.IsError = li.Checked;
@@ -260,8 +257,7 @@ namespace PrireTor.Pages
                 lvi.ListView.Invalidate(item.Bounds);
                 foreach (AttrItem attr in info.Zts)
                 {
-                    AttrItem attr3 = attr;
-                    attr3.IsError = true;
+                    attr.IsError = true;
                 }
             }
             else
@@ -278,8 +274,7 @@ namespace PrireTor.Pages
                 lvi.ListView.Invalidate(item.Bounds);
                 foreach (AttrItem attr in info.Zts)
                 {
-                    AttrItem attr3 = attr;
-                    attr3.IsError = false;
+                    attr.IsError = false;
                 }
             }
 
@@ -359,10 +354,10 @@ namespace PrireTor.Pages
                     int end = 0;
                     for (int i = 0; i < this._clResults.Items.Count; i++)
                     {
-                        QuestionAnswerInfo qai2 = _clResults.Items[i].Tag as QuestionAnswerInfo;
-                        if (qai2.Question.DocumentQuestionId == question.DocumentQuestionId)
+                        QuestionAnswerInfo info = _clResults.Items[i].Tag as QuestionAnswerInfo;
+                        if (info.Question.DocumentQuestionId == question.DocumentQuestionId)
                         {
-                            if (qai2.Question.DocumentQuestionId == qai2.Question.QuestionId)
+                            if (info.Question.DocumentQuestionId == info.Question.QuestionId)
                             {
                                 start = i;
                             }
@@ -380,7 +375,6 @@ namespace PrireTor.Pages
                         }
                     }
 
-                    string file = pda.File;
                     if (end > 0)
                     {
                         ShowYYDocument(pda.File, start + 1, end + 1 - start);
@@ -413,20 +407,19 @@ namespace PrireTor.Pages
                 Context.AppendLine(axWebOffice1);
                 range = GetRange();
                 
-                QuestionAttr at = answer;
-                if (at.Param2 == "2" || at.Param2 == "11")
+                if (answer.Param2 == "2" || answer.Param2 == "11")
                 {
                     range.Text = "参考答案: \r\n";
-                    if (at.File != null && at.File.Length > 0)
+                    if (answer.File != null && answer.File.Length > 0)
                     {
-                        Context.AddFile(axWebOffice1, at.File);
+                        Context.AddFile(axWebOffice1, answer.File);
                     }
                 }
-                else if (at.Param2 == "1")
+                else if (answer.Param2 == "1")
                 {
                     range.Text = "参考答案: " + (answer.Param1 ?? "").Trim() + "\n";
                 }
-                else if (at.Param2 == "3")
+                else if (answer.Param2 == "3")
                 {
                     // Param1 values "1", "是" or "对" display as 对, and anything else as 错.
                     range.Text = "参考答案：" + (answer.Param1 == "1" || answer.Param1 == "是" || answer.Param1 == "对" ? "对" :"错") + "\r\n";
@@ -435,14 +428,14 @@ namespace PrireTor.Pages
                 else
                 {
                     range.Text = "参考答案:";
-                    TypeOfQuestion ttt = (TypeOfQuestion)question.QuestionType.QuestionTypeInfo;
+                    TypeOfQuestion questionType = (TypeOfQuestion)question.QuestionType.QuestionTypeInfo;
                     // Jdt and Tkt questions take their reference answer from the file; other types
                     // show the trimmed Param1 when it is not empty.
-                    if (ttt == TypeOfQuestion.Jdt || ttt == TypeOfQuestion.Tkt)
+                    if (questionType == TypeOfQuestion.Jdt || questionType == TypeOfQuestion.Tkt)
                     {
-                        if (at.File != null && at.File.Length > 0)
+                        if (answer.File != null && answer.File.Length > 0)
                         {
-                            Context.AddFile(axWebOffice1, at.File);
+                            Context.AddFile(axWebOffice1, answer.File);
                         }
                     }
                     else
@@ -600,10 +593,10 @@ namespace PrireTor.Pages
         /// when a file is attached. A missing answer, or one with a file, shows a blank student
         /// answer with "主观试题".
         /// </summary>
-        private ListViewItem CreateItem(bool? text, QuestionAnswerInfo a, QuestionType type)
+        private ListViewItem CreateItem(bool? result, QuestionAnswerInfo a, QuestionType type)
         {
             var li = new EXListViewItem((a.Ordinal + 1).ToString());
-            li.SubItems.Add(new EXBoolListViewSubItem(text));
+            li.SubItems.Add(new EXBoolListViewSubItem(result));
             QuestionAttr anw = a.Question.GetAnwser();
             if (anw != null && anw.Param2 == "3")
             {
@@ -726,7 +719,7 @@ namespace PrireTor.Pages
         /// <summary>
         /// Runs when the student flips a result cell. The new result is stored, and every knowledge
         /// point and Zt of that answer is then marked as an error or cleared to match. Ticking the
-        /// visible items also raises ListView_ItemChecked2 for each one, which writes IsError again
+        /// visible items also raises ListView_ItemChecked for each one, which writes IsError again
         /// and re-derives the selected row's result from the tick count.
         /// </summary>
         void _clResults_BoolItemCheckChanged(object sender, PrireTor.Controls.EXListView.BoolSubmItemCheckChangedEventArgs e)
@@ -777,10 +770,10 @@ namespace PrireTor.Pages
         /// </summary>
         private void _bnAnaly_Click(object sender, System.EventArgs e)
         {
-            AnswerAnaly view = new AnswerAnaly();
+            AnswerAnaly page = new AnswerAnaly();
             this.axWebOffice1.Visible = false;
-            view.View = _view;
-            MainForm.ShowPage(view);
+            page.View = _view;
+            MainForm.ShowPage(page);
         }
 
         /// <summary>
