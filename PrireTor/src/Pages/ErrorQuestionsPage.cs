@@ -122,20 +122,19 @@ namespace PrireTor.Pages {
 			if (attr != null && attr.AttrId > 0) {
 				Context.AppendLine(this.axWebOffice1);
 				range = this.GetRange();
-				QuestionAttr a = attr;
 				// The answer layout depends on Param2. "2" and "11" show a heading plus an
 				// attached file, and "1" shows Param1 as text. "3" renders Param1 values "1", "是"
 				// or "对" as 对 and anything else as 错.
-				if (a.Param2 == "2" || a.Param2 == "11") {
+				if (attr.Param2 == "2" || attr.Param2 == "11") {
 					range.Text = "参考答案: \r\n";
-					if (a.File != null && a.File.Length > 0) {
-						Context.AddFile(this.axWebOffice1, a.File);
+					if (attr.File != null && attr.File.Length > 0) {
+						Context.AddFile(this.axWebOffice1, attr.File);
 					}
 				}
-				else if (a.Param2 == "1") {
+				else if (attr.Param2 == "1") {
 					range.Text = "参考答案: " + (attr.Param1 ?? "").Trim() + "\n";
 				}
-				else if (a.Param2 == "3") {
+				else if (attr.Param2 == "3") {
 					range.Text = "参考答案：" + ((attr.Param1 == "1" || attr.Param1 == "是" || attr.Param1 == "对") ? "对" : "错") + "\r\n";
 				}
 				else {
@@ -222,8 +221,7 @@ namespace PrireTor.Pages {
 		private void BuildQuestionTypes() {
 			TreeNode node;
 
-			List<QuestionType> types = QuestionType.Types;
-			foreach (QuestionType type in types) {
+			foreach (QuestionType type in QuestionType.Types) {
 				node = new TreeNode(type.DisplayName, 1, 1);
 				node.Tag = type.TypeId;
 				this._qtViews.Nodes.Add(node);

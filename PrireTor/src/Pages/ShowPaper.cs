@@ -291,8 +291,7 @@ namespace PrireTor.Pages
                         {
                             foreach (QuestionAttr attr in q.Attrs)
                             {
-                                QuestionAttr at = attr;
-                                if (at.AttrType == 7)
+                                if (attr.AttrType == 7)
                                 {
                                     // 按照阅读方式处理
                                     range = GetRange();
@@ -308,16 +307,16 @@ namespace PrireTor.Pages
                                     {
                                         if (q.Subs.Count == 0)
                                         {
-                                            ShowFile(at.File);
+                                            ShowFile(attr.File);
                                         }
                                         else
                                         {
-                                            ShowYYDocument(at.File, q.Subs.Count);
+                                            ShowYYDocument(attr.File, q.Subs.Count);
                                         }
                                     }
                                     else
                                     {
-                                        ShowFile(at.File);
+                                        ShowFile(attr.File);
                                     }
                                     // Only the first attribute of type 7 is used.
                                     break;
@@ -340,10 +339,9 @@ namespace PrireTor.Pages
                             {
                                 foreach (QuestionAttr attr in q.Attrs)
                                 {
-                                    QuestionAttr at = attr;
                                     // Here the type-7 attribute must also carry a non-empty File
                                     // before it is printed ahead of the question.
-                                    if (at.AttrType == 7 && at.File != null && at.File.Length > 0)
+                                    if (attr.AttrType == 7 && attr.File != null && attr.File.Length > 0)
                                     {
                                         // 按照文档文件输出
                                         range = GetRange();
@@ -351,7 +349,7 @@ namespace PrireTor.Pages
                                         {
                                             return;
                                         }
-                                        ShowFile(at.File);
+                                        ShowFile(attr.File);
                                         break;
                                     }
                                 }
@@ -431,27 +429,26 @@ namespace PrireTor.Pages
                     {
                         return;
                     }
-                    QuestionAttr at = attr;
                     // Param2 selects the answer layout. "2" or "11" prints the label and then the
                     // answer file, "1" prints the trimmed Param1 inline, and "3" prints a
                     // true/false verdict. Any other value depends on the question type.
-                    if (at.Param2 == "2" || at.Param2 == "11")
+                    if (attr.Param2 == "2" || attr.Param2 == "11")
                     {
                         range.Text = "参考答案: " + "\r\n";
 
                         //输出文件
-                        if (at.File != null && at.File.Length > 0)
+                        if (attr.File != null && attr.File.Length > 0)
                         {
-                            ShowFile(at.File);
+                            ShowFile(attr.File);
                         }
                     }
                     else
                     {
-                        if (at.Param2 == "1")
+                        if (attr.Param2 == "1")
                         {
                             range.Text = "参考答案: " + (attr.Param1 ?? "").Trim() + "\n";
                         }
-                        else if (at.Param2 == "3")
+                        else if (attr.Param2 == "3")
                         {
                             // A Param1 of "1", "是" or "对" prints 对; any other value prints 错.
                             range.Text = "参考答案：" + (attr.Param1 == "1" || attr.Param1 == "是" || attr.Param1 == "对" ? "对" : "错") + "\r\n";
