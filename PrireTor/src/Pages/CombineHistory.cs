@@ -61,7 +61,7 @@ namespace PrireTor.Pages
                 controlList1.ListView.Columns.Add("选项", 390, HorizontalAlignment.Center);
                 controlList1.ListView.Columns.Add("题型", 380, HorizontalAlignment.Center);
             }
-            // Check boxes mark rows for the bulk delete in bgButton1_Click, separate from the
+            // Check boxes mark rows for the bulk delete in pictureBox1_Click, separate from the
             // selection that the menu handlers read.
             controlList1.ListView.CheckBoxes = true;
             contextMenuStrip1.ItemClicked += contextMenuStrip1_ItemClicked;
@@ -153,7 +153,6 @@ namespace PrireTor.Pages
             }
             else if (e.SubItem == 5)
             {
-                var cqp = (CombineQuestionPaper)e.Item.Tag;
                 var p = controlList1.ListView.PointToClient(MousePosition);
                 // Offers recombining either from all questions or without the questions already
                 // combined; both handlers take the paper from the selected row.
@@ -301,14 +300,14 @@ namespace PrireTor.Pages
         /// Deletes the checked papers: CombineView.Clear receives their PaperIds first, and only
         /// then are the rows removed from the list.
         /// </summary>
-        private void bgButton1_Click(object sender, EventArgs e)
+        private void pictureBox1_Click(object sender, EventArgs e)
         {
-            var ptids = new List<int>(controlList1.ListView.CheckedItems.Count);
+            var paperIds = new List<int>(controlList1.ListView.CheckedItems.Count);
             foreach (ListViewItem lvi in controlList1.ListView.CheckedItems)
             {
-                ptids.Add(((CombineQuestionPaper)lvi.Tag).PaperId);
+                paperIds.Add(((CombineQuestionPaper)lvi.Tag).PaperId);
             }
-            new CombineView().Clear(ptids);
+            new CombineView().Clear(paperIds);
 
             // Walks backwards so that removing a row does not shift the indices still to be
             // visited; e.g. with rows 0 to 4 and rows 1 and 3 checked, removing 3 first leaves row
@@ -331,8 +330,7 @@ namespace PrireTor.Pages
             MainForm.ShowLayer();
             var cqp = (CombineQuestionPaper)controlList1.ListView.SelectedItems[0].Tag;
 
-            var v = new CombineView();
-            v.Combine(cqp, true);
+            new CombineView().Combine(cqp, true);
 
             MainForm.ShowPage(new AnswerQuestion() { Paper = cqp });
         }
@@ -345,8 +343,7 @@ namespace PrireTor.Pages
             MainForm.ShowLayer();
             var cqp = (CombineQuestionPaper)controlList1.ListView.SelectedItems[0].Tag;
 
-            var v = new CombineView();
-            v.Combine(cqp, false);
+            new CombineView().Combine(cqp, false);
 
             MainForm.ShowPage(new AnswerQuestion() { Paper = cqp });
         }
