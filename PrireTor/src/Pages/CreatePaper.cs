@@ -281,11 +281,11 @@ namespace PrireTor.Pages
                 // checked.
                 if (_settings.QuestionTypes.Count > 0)
                 {
-                    var dict = new HashSet<int>(_settings.QuestionTypes);
+                    var typeIds = new HashSet<int>(_settings.QuestionTypes);
                     foreach (ListViewItem item in _qtView.Items)
                     {
                         var typeId = ((CombineQuestionType)item.Tag).TypeId;
-                        item.Checked = dict.Contains(typeId);
+                        item.Checked = typeIds.Contains(typeId);
                     }
                 }
             }
@@ -447,11 +447,11 @@ namespace PrireTor.Pages
 
                     // The Tag records which row and which sub-item the box mirrors, so one shared
                     // handler can serve every box.
-                    var index = new QuestionCountControl();
-                    index.TextBox = txt;
-                    index.Item = item;
-                    index.SubItem = 1;
-                    txt.Tag = index;
+                    var countControl = new QuestionCountControl();
+                    countControl.TextBox = txt;
+                    countControl.Item = item;
+                    countControl.SubItem = 1;
+                    txt.Tag = countControl;
 
                     txt.TextChanged += txyw_TextChanged;
                 }
@@ -478,23 +478,23 @@ namespace PrireTor.Pages
                         _qtView.AddControlToSubItem(txt2, subItemControl2);
                         _qtView.AddControlToSubItem(txt3, subItemControl3);
 
-                        var index1 = new QuestionCountControl();
-                        index1.TextBox = txt1;
-                        index1.Item = item;
-                        index1.SubItem = 1;
-                        txt1.Tag = index1;
+                        var countControl1 = new QuestionCountControl();
+                        countControl1.TextBox = txt1;
+                        countControl1.Item = item;
+                        countControl1.SubItem = 1;
+                        txt1.Tag = countControl1;
 
-                        var index2 = new QuestionCountControl();
-                        index2.TextBox = txt2;
-                        index2.Item = item;
-                        index2.SubItem = 2;
-                        txt2.Tag = index2;
+                        var countControl2 = new QuestionCountControl();
+                        countControl2.TextBox = txt2;
+                        countControl2.Item = item;
+                        countControl2.SubItem = 2;
+                        txt2.Tag = countControl2;
 
-                        var index3 = new QuestionCountControl();
-                        index3.TextBox = txt3;
-                        index3.Item = item;
-                        index3.SubItem = 3;
-                        txt3.Tag = index3;
+                        var countControl3 = new QuestionCountControl();
+                        countControl3.TextBox = txt3;
+                        countControl3.Item = item;
+                        countControl3.SubItem = 3;
+                        txt3.Tag = countControl3;
 
                         txt3.TextChanged += tx3_TextChanged;
                         txt2.TextChanged += tx3_TextChanged;
@@ -545,11 +545,11 @@ namespace PrireTor.Pages
                 txt.Text = "1";
             }
 
-            var index = (QuestionCountControl)txt.Tag;
+            var countControl = (QuestionCountControl)txt.Tag;
             // Copies the box text into its list cell, then reads the count back from cell 1 into
             // the row's data.
-            index.Item.SubItems[index.SubItem].Text = txt.Text;
-            var item = index.Item;
+            countControl.Item.SubItems[countControl.SubItem].Text = txt.Text;
+            var item = countControl.Item;
             var data = (CombineQuestionType)item.Tag;
 
             data.QuestionsCount1 = Convert.ToInt32(item.SubItems[1].Text);
@@ -573,9 +573,9 @@ namespace PrireTor.Pages
                 txt.Text = "1";
             }
 
-            var index = (QuestionCountControl)txt.Tag;
-            index.Item.SubItems[index.SubItem].Text = txt.Text;
-            var item = index.Item;
+            var countControl = (QuestionCountControl)txt.Tag;
+            countControl.Item.SubItems[countControl.SubItem].Text = txt.Text;
+            var item = countControl.Item;
             var data = (CombineQuestionType)item.Tag;
 
             data.QuestionsCount1 = Convert.ToInt32(item.SubItems[1].Text);
@@ -701,11 +701,11 @@ namespace PrireTor.Pages
         /// When the argument is true every item is checked; when it is false every item's check is
         /// inverted.
         /// </summary>
-        void CheckPapers(bool unSelect)
+        void CheckPapers(bool selectAll)
         {
             foreach (ListViewItem item in _lvPapers.Items)
             {
-                if (unSelect)
+                if (selectAll)
                 {
                     item.Checked = true;
                 }
