@@ -75,7 +75,7 @@ namespace PrireTor
                 if (_main != null)
                     _main.Dispose();
                 _main = new MainForm();
-                _main.Main = this;
+                _main.Home = this;
                 _main.Text = name;
                 _main.WindowState = FormWindowState.Maximized;
                 _main.FormClosed += new FormClosedEventHandler(main_FormClosed);

@@ -236,16 +236,16 @@ namespace PrireTor
 
         private void _bnHomeView_Click(object sender, EventArgs e)
         {
-            // Main must be assigned before this button is used, or the call throws
+            // Home must be assigned before this button is used, or the call throws
             // NullReferenceException.
             this.Visible = false;
-            Main.Visible = true;
+            Home.Visible = true;
         }
-        HomeForm ex;
-        public HomeForm Main
+        HomeForm _home;
+        public HomeForm Home
         {
-            get { return ex; }
-            set { ex = value; }
+            get { return _home; }
+            set { _home = value; }
         }
 
         private void toolStripButton3_Click(object sender, EventArgs e)

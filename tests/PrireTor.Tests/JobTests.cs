@@ -31,7 +31,7 @@ namespace PrireTor.Tests
 
         public void Dispose()
         {
-            HomeForm home = _main.Main;
+            HomeForm home = _main.Home;
             _main.Dispose();
             home.Dispose();
         }
