@@ -109,10 +109,10 @@ namespace PrireTor.Views
 
             // Candidates go into three buckets keyed by TypeId, each value holding question ids.
             // The bucket is chosen by the trimmed length of Ndxs: empty or 1 character goes to
-            // novisionFolders, 2 characters to VisionFolders1, and longer text to VisionFolders2.
-            var novisionFolders = new Dictionary<int, List<int>>();
-            var VisionFolders1 = new Dictionary<int, List<int>>();
-            var VisionFolders2 = new Dictionary<int, List<int>>();
+            // bucket1, 2 characters to bucket2, and longer text to bucket3.
+            var bucket1 = new Dictionary<int, List<int>>();
+            var bucket2 = new Dictionary<int, List<int>>();
+            var bucket3 = new Dictionary<int, List<int>>();
             foreach (var q in list)
             {
                 if (expCombined && set.Contains(q.QuestionId)) continue;
@@ -122,26 +122,26 @@ namespace PrireTor.Views
                 // loop, which then reads only that bucket.
                 if (!Context.ShowNdxs || Context.KmId == 2 || Context.KmId == 9 || q.TypeId == 53 || q.TypeId == 22 || string.IsNullOrEmpty(q.Ndxs) || q.Ndxs.Length == 0 || q.Ndxs.Trim().Length == 1)
                 {
-                    if (!novisionFolders.TryGetValue(q.TypeId, out ids))
+                    if (!bucket1.TryGetValue(q.TypeId, out ids))
                     {
                         ids = new List<int>();
-                        novisionFolders.Add(q.TypeId, ids);
+                        bucket1.Add(q.TypeId, ids);
                     }
                 }
                 else if (q.Ndxs.Trim().Length == 2)
                 {
-                    if (!VisionFolders1.TryGetValue(q.TypeId, out ids))
+                    if (!bucket2.TryGetValue(q.TypeId, out ids))
                     {
                         ids = new List<int>();
-                        VisionFolders1.Add(q.TypeId, ids);
+                        bucket2.Add(q.TypeId, ids);
                     }
                 }
                 else
                 {
-                    if (!VisionFolders2.TryGetValue(q.TypeId, out ids))
+                    if (!bucket3.TryGetValue(q.TypeId, out ids))
                     {
                         ids = new List<int>();
-                        VisionFolders2.Add(q.TypeId, ids);
+                        bucket3.Add(q.TypeId, ids);
                     }
                 }
                 ids.Add(q.QuestionId);
@@ -184,7 +184,7 @@ namespace PrireTor.Views
                             // unless the bucket is empty too.
                             if (!Context.ShowNdxs || Context.KmId == 2 || Context.KmId == 9 || type.TypeId == 53 || type.TypeId == 22)
                             {
-                                if (novisionFolders.TryGetValue(type.TypeId, out ids))
+                                if (bucket1.TryGetValue(type.TypeId, out ids))
                                 {
                                     // The returned values are indexes into ids, not question ids,
                                     // so each one is looked up before it is inserted.
@@ -202,7 +202,7 @@ namespace PrireTor.Views
                                 // Each of the three counts draws independently from its own
                                 // bucket. A type with no candidates in a bucket is skipped
                                 // silently, and the paper gets fewer questions than requested.
-                                if (type.QuestionsCount1 > 0 && novisionFolders.TryGetValue(type.TypeId, out ids))
+                                if (type.QuestionsCount1 > 0 && bucket1.TryGetValue(type.TypeId, out ids))
                                 {
                                     var ary = GetRandomAry(ids.Count, type.QuestionsCount1);
                                     command.Parameters[2].Value = type.TypeId;
@@ -212,7 +212,7 @@ namespace PrireTor.Views
                                         command.ExecuteNonQuery();
                                     }
                                 }
-                                if (type.QuestionsCount2 > 0 && VisionFolders1.TryGetValue(type.TypeId, out ids))
+                                if (type.QuestionsCount2 > 0 && bucket2.TryGetValue(type.TypeId, out ids))
                                 {
                                     var ary = GetRandomAry(ids.Count, type.QuestionsCount2);
                                     command.Parameters[2].Value = type.TypeId;
@@ -222,7 +222,7 @@ namespace PrireTor.Views
                                         command.ExecuteNonQuery();
                                     }
                                 }
-                                if (type.QuestionsCount3 > 0 && VisionFolders2.TryGetValue(type.TypeId, out ids))
+                                if (type.QuestionsCount3 > 0 && bucket3.TryGetValue(type.TypeId, out ids))
                                 {
                                     var ary = GetRandomAry(ids.Count, type.QuestionsCount3);
                                     command.Parameters[2].Value = type.TypeId;
