@@ -126,33 +126,33 @@ namespace PrireTor.Pages.Controls
             while (this.Controls.Count > 0)
                 this.Controls[0].Dispose();
             _buttons = new Dictionary<int, Button>(_view.Paper.Questions.Count);
-            int round = 0;
+            int ordinal = 0;
             foreach (var question in _view.Paper.Questions)
             {
                 if (question.ParentQuestion != null)
                     continue;
-                var btn = CreateButton(round);
-                _buttons.Add(round, btn);
-                btn.Tag = round;
+                var btn = CreateButton(ordinal);
+                _buttons.Add(ordinal, btn);
+                btn.Tag = ordinal;
 
                 if (question.Subs.Count > 0)
                 {
-                    int start = round;
+                    int start = ordinal;
                     // The parent takes ordinal start and its subs take the next Subs.Count
                     // ordinals. E.g. start 2 with 3 subs maps ordinals 2 to 5 to this button,
                     // labelled 3-6 in one-based numbers, and the next button starts at 6.
                     int end = start + question.Subs.Count + 1;
                     foreach (var sub in question.Subs)
                     {
-                        round++;
-                        _buttons.Add(round, btn);
+                        ordinal++;
+                        _buttons.Add(ordinal, btn);
                     }
                     btn.Text = "" + (start + 1) + "-" + end;
                     btn.Width = 2 * btn.Width + 6;
                 }
                 btn.Click += b_Click;
                 this.Controls.Add(btn);
-                round++;
+                ordinal++;
             }
         }
         /// <summary>

@@ -76,7 +76,7 @@ namespace PrireTor.Pages.Controls
             _bnPlay.Click += new EventHandler(_bnPlay_Click);
             _bnStop.Click += new EventHandler(_bnStop_Click);
             _player.PositionChanged += new PositionEventHandler(_player_PositionChanged);
-            this.Disposed += new EventHandler(VoicePlayer_Disposed);
+            this.Disposed += new EventHandler(VoiceControl_Disposed);
             _closed = true;
         }
 
@@ -85,7 +85,7 @@ namespace PrireTor.Pages.Controls
             _player.Close();
         }
 
-        void VoicePlayer_Disposed(object sender, EventArgs e)
+        void VoiceControl_Disposed(object sender, EventArgs e)
         {
             _player.Close();
         }
