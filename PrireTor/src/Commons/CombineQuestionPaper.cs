@@ -66,11 +66,11 @@ namespace PrireTor.Commons
                 "SELECT a.* FROM CombineQuestions AS b INNER JOIN (QuestionAttrs AS a INNER JOIN Questions AS c ON a.QuestionId = c.QuestionId) ON " +
                 "b.QuestionId = c.GroupId where b.PaperId = " + PaperId + " and b.TimeId = " + CurrentIdx);
             //查询试题对应的章节
-            List<QuestionItem> items = AccessHelper.ExecuteList<QuestionItem>(
+            List<QuestionItem> ztItems = AccessHelper.ExecuteList<QuestionItem>(
                 "select a.questionId, a.ztId as ItemId from questionZts a inner join CombineQuestions b on " +
                 "b.QuestionId = a.DocumentId where b.PaperId = " + PaperId + " and b.TimeId = " + CurrentIdx);
             //查询试题对应的知识点
-            List<QuestionItem> items1 = AccessHelper.ExecuteList<QuestionItem>(
+            List<QuestionItem> knowledgeItems = AccessHelper.ExecuteList<QuestionItem>(
                 "select a.questionId, a.KnowledgeId as ItemId from QuestionKnowledges a inner join CombineQuestions b on " +
                 "b.QuestionId = a.DocumentId where b.paperId = " + PaperId + " and b.TimeId = " + CurrentIdx);
 
@@ -120,7 +120,7 @@ namespace PrireTor.Commons
                 }
             }
             //读取章节对应关系
-            foreach (QuestionItem qzt in items)
+            foreach (QuestionItem qzt in ztItems)
             {
                 Question qst = null;
                 if (all.TryGetValue(qzt.QuestionId, out qst))
@@ -129,7 +129,7 @@ namespace PrireTor.Commons
                 }
             }
             //读取知识对应关系
-            foreach (QuestionItem qzt in items1)
+            foreach (QuestionItem qzt in knowledgeItems)
             {
                 Question qst = null;
                 if (all.TryGetValue(qzt.QuestionId, out qst))

@@ -76,22 +76,22 @@ namespace PrireTor.Commons
             List<QuestionAttr> attrs = AccessHelper.ExecuteList<QuestionAttr>(
                 "select * from questionattrs where paperid = "+this.PaperId);
             //查询试题对应的章节
-            List<QuestionItem> items = AccessHelper.ExecuteList<QuestionItem>(
+            List<QuestionItem> ztItems = AccessHelper.ExecuteList<QuestionItem>(
                 "select a.questionId, a.ztId as ItemId from questionZts a inner join Questions b on " +
                 "a.QuestionId = b.QuestionId where b.PaperId = " + this.PaperId);
             //查询试题对应的知识点
-            List<QuestionItem> items1 = AccessHelper.ExecuteList<QuestionItem>(
+            List<QuestionItem> knowledgeItems = AccessHelper.ExecuteList<QuestionItem>(
                 "select a.questionId, a.KnowledgeId as ItemId from QuestionKnowledges a inner join Questions b on " +
                 "a.QuestionId = b.QuestionId where b.paperId = " + this.PaperId);
 
             List<Question> qdata = new List<Question>(qsts.Count);
             // Indexes every loaded question by id, so sub questions, attributes and links are
             // attached without further queries.
-            Dictionary<int, Question> items2 = new Dictionary<int, Question>();
+            Dictionary<int, Question> all = new Dictionary<int, Question>();
             //处理所有已经加载的试题
             foreach (Question qst in qsts)
             {
-                items2[qst.QuestionId] = qst;
+                all[qst.QuestionId] = qst;
 
                 // Subs is emptied before linking so that no question keeps children from earlier
                 // data.
@@ -117,7 +117,7 @@ namespace PrireTor.Commons
                     Question tparent = null;
                     // A parent outside this paper is not in the index, so the sub question is left
                     // unattached.
-                    if (items2.TryGetValue(qst.DocumentQuestionId, out tparent))
+                    if (all.TryGetValue(qst.DocumentQuestionId, out tparent))
                     {
                         tparent.Subs.Add(qst);
                         qst.ParentQuestion = tparent;
@@ -130,25 +130,25 @@ namespace PrireTor.Commons
                 Question qst = null;
                 // Attribute, chapter and knowledge rows whose question id was not loaded are
                 // dropped without notice.
-                if (items2.TryGetValue(item.QuestionId, out qst))
+                if (all.TryGetValue(item.QuestionId, out qst))
                 {
                     qst.Attrs.Add(item);
                 }
             }
             //读取章节对应关系
-            foreach (QuestionItem qzt in items)
+            foreach (QuestionItem qzt in ztItems)
             {
                 Question qst = null;
-                if (items2.TryGetValue(qzt.QuestionId, out qst))
+                if (all.TryGetValue(qzt.QuestionId, out qst))
                 {
                     qst.AppendZt(qzt.ItemId);
                 }
             }
             //读取知识对应关系
-            foreach (QuestionItem qzt in items1)
+            foreach (QuestionItem qzt in knowledgeItems)
             {
                 Question qst = null;
-                if (items2.TryGetValue(qzt.QuestionId, out qst))
+                if (all.TryGetValue(qzt.QuestionId, out qst))
                 {
                     qst.AppendKnowledge(qzt.ItemId);
                 }
